@@ -1,0 +1,819 @@
+using CefSharp;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+public partial class BrowserForm : Form, IContextMenuHandler
+{
+    [Serializable]
+    private sealed class KeyValueFormatter
+    {
+        public static Func<KeyValuePair<string, object>, string> pairToText;
+
+        public static readonly KeyValueFormatter Instance = new KeyValueFormatter();
+
+        internal string FormatPair(KeyValuePair<string, object> pair)
+        {
+            // A null value gives "key=" with nothing after the equals sign. For example, the pair
+            // ("a", 5) becomes "a=5".
+            return pair.Key + "=" + pair.Value?.ToString();
+        }
+    }
+
+    private sealed class CommandDispatcher
+    {
+        public string Command;
+
+        public BrowserForm Owner;
+
+        public string Argument;
+
+        internal void Dispatch()
+        {
+            string text = Command;
+            // A null command is ignored. An unrecognised command also drops out of every switch
+            // without any effect or error.
+            if (text != null)
+            {
+                // Commands are sorted first by length and then by one distinguishing character, so
+                // each full string comparison runs against at most one candidate. Renaming a
+                // command in Strings must keep its length and that character, or the command falls
+                // through silently.
+                switch (text.Length)
+                {
+                    case 5:
+                        switch (text[0])
+                        {
+                            case 'O':
+                                // The inner case labels only narrow the candidates. This equality
+                                // check is what actually accepts the command, and a mismatch
+                                // breaks out with no action.
+                                if (!(text == Strings.NotifyErrorCommand))
+                                {
+                                    break;
+                                }
+                                // While the data model is pending, the message goes to the data
+                                // model through the UI thread. Otherwise it is shown directly as a
+                                // modal box over the owner window.
+                                if (Owner.dataModel.IsPending)
+                                {
+                                    Owner.Invoke(new MethodInvoker(NotifyErrorMessage));
+                                    return;
+                                }
+                                // Each line-break marker in the argument becomes a blank line, so
+                                // every marked segment shows as its own paragraph.
+                                MessageBox.Show(Owner, Argument.Replace(Strings.NotifyErrorLineBreak, Environment.NewLine + Environment.NewLine), Strings.NotifyErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
+                            case 'c':
+                                if (!(text == Strings.SetTextCommand))
+                                {
+                                    break;
+                                }
+                                // Every handler that touches the form or the data model is
+                                // marshalled with Invoke. This blocks the calling thread until the
+                                // UI thread has run it, so commands are applied in the order they
+                                // arrive.
+                                Owner.Invoke(new MethodInvoker(SetTextAndRefresh));
+                                return;
+                            case 'e':
+                                if (!(text == Strings.NotifyCommand))
+                                {
+                                    break;
+                                }
+                                if (Owner.dataModel.IsPending)
+                                {
+                                    Owner.Invoke(new MethodInvoker(NotifyUser));
+                                    return;
+                                }
+                                MessageBox.Show(Owner, Argument.Replace(Strings.NotifyLineBreak, Environment.NewLine + Environment.NewLine), Strings.NotifyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
+                        }
+                        break;
+                    case 4:
+                        switch (text[0])
+                        {
+                            case 'S':
+                                if (!(text == Strings.ShowWindowCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(ShowHiddenWindow));
+                                return;
+                            case 'h':
+                                if (!(text == Strings.StatusCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(ApplyStatusText));
+                                return;
+                            case 't':
+                                if (!(text == Strings.TitleCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(ApplyTitleText));
+                                return;
+                        }
+                        break;
+                    case 15:
+                        // Length-15 commands share their first character, so the second character
+                        // tells them apart.
+                        switch (text[1])
+                        {
+                            case 'e':
+                                if (!(text == Strings.ReportErrorCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(ReportError));
+                                return;
+                            case 'h':
+                                if (!(text == Strings.ShowToolbarCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(ShowToolbar));
+                                return;
+                            case 'i':
+                                if (!(text == Strings.HideToolbarCommand))
+                                {
+                                    break;
+                                }
+                                Owner.Invoke(new MethodInvoker(HideToolbar));
+                                return;
+                        }
+                        break;
+                    case 8:
+                        if (!(text == Strings.PageCommand))
+                        {
+                            break;
+                        }
+                        Owner.Invoke(new MethodInvoker(ApplyPageText));
+                        return;
+                    case 3:
+                        if (!(text == Strings.HistoryCommand))
+                        {
+                            break;
+                        }
+                        Owner.Invoke(new MethodInvoker(ApplyHistoryText));
+                        return;
+                    case 10:
+                        if (!(text == Strings.ClearPendingCommand))
+                        {
+                            break;
+                        }
+                        Owner.Invoke(new MethodInvoker(ClearPendingFlag));
+                        return;
+                    case 21:
+                        if (!(text == Strings.DetailCommand))
+                        {
+                            break;
+                        }
+                        Owner.Invoke(new MethodInvoker(ApplyDetailText));
+                        return;
+                    case 9:
+                        if (!(text == Strings.LogCommand))
+                        {
+                            break;
+                        }
+                        Owner.Invoke(new MethodInvoker(LogMessage));
+                        return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each setter below calls Invalidate right after storing the text, so the data model
+        /// redraws with the new value. Dropping that call leaves the old text on screen.
+        /// </summary>
+        internal void SetTextAndRefresh()
+        {
+            this.Owner.dataModel.SetText(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        internal void ApplyStatusText()
+        {
+            this.Owner.dataModel.SetStatus(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        internal void ApplyPageText()
+        {
+            this.Owner.dataModel.SetPage(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        internal void ApplyTitleText()
+        {
+            this.Owner.dataModel.SetTitle(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        internal void ApplyHistoryText()
+        {
+            this.Owner.dataModel.SetHistory(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        /// <summary>
+        /// This only clears the flag and does not repaint.
+        /// </summary>
+        internal void ClearPendingFlag()
+        {
+            if (this.Owner.dataModel.IsPending)
+            {
+                BrowserForm.Instance.dataModel.IsPending = false;
+            }
+        }
+
+        internal void ApplyDetailText()
+        {
+            this.Owner.dataModel.SetDetail(this.Argument);
+            this.Owner.dataModel.Invalidate();
+        }
+
+        /// <summary>
+        /// The status bar is hidden first. The data model is shown only when nothing is pending, so
+        /// a pending state is never interrupted by this command.
+        /// </summary>
+        internal void ShowHiddenWindow()
+        {
+            this.Owner.SetStatusVisible(false);
+            if (!BrowserForm.Instance.dataModel.IsPending)
+            {
+                BrowserForm.Instance.dataModel.Show();
+            }
+        }
+
+        internal void ShowToolbar()
+        {
+            this.Owner.SetStatusVisible(true);
+        }
+
+        internal void HideToolbar()
+        {
+            this.Owner.SetStatusVisible(false);
+        }
+
+        internal void ReportError()
+        {
+            this.Owner.SetStatusText(this.Argument);
+        }
+
+        internal void LogMessage()
+        {
+            BrowserForm.Instance.dataModel.Log(this.Argument);
+        }
+
+        internal void NotifyUser()
+        {
+            BrowserForm.Instance.dataModel.Notify(this.Argument);
+        }
+
+        internal void NotifyErrorMessage()
+        {
+            BrowserForm.Instance.dataModel.NotifyError(this.Argument);
+        }
+    }
+
+    /// <summary>
+    /// Moves the current selection's settings either into a new row or into the row being edited.
+    /// IsHandled tells the caller whether anything was applied.
+    /// </summary>
+    private sealed class InvokeResultContext
+    {
+        public BrowserForm Owner;
+
+        public bool IsHandled;
+
+        internal void UpdateRowFromBrowser()
+        {
+            // The mode number chooses which list receives a new row, and mode 1 additionally
+            // brackets an edit of an existing row.
+            int num = Convert.ToInt32(BrowserForm.Instance.dataModel.GetMode());
+            // A new row is added only for the extract action when no row is selected. With a
+            // selected row, the fields of that row are overwritten instead.
+            if (BrowserForm.Instance.dataModel.GetAction() == Strings.ExtractAction && this.Owner.selectedItem == null)
+            {
+                switch (num)
+                {
+                    // These modes create rows in the non-extraction list, mode 7 creates next-page
+                    // rows, and every other mode creates grid columns. A new mode needs a case
+                    // here, or it lands among the grid columns.
+                    case 1:
+                    case 3:
+                    case 5:
+                    case 8:
+                    case 11:
+                    case 12:
+                    case 13:
+                    case 14:
+                    case 15:
+                    case 16:
+                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewNonExtractionItems, num);
+                        return;
+                    case 7:
+                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewNextPageItems, num);
+                        return;
+                    default:
+                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewGridColumns, num);
+                        return;
+                }
+            }
+            // If no row is selected and the action is not extract, nothing happens and IsHandled
+            // keeps its earlier value.
+            if (this.Owner.selectedItem != null)
+            {
+                // In mode 1 the stored selection script runs first, and the data model is opened
+                // for editing with the row's current selection name and path. This must happen
+                // before the row cells below are read back from the data model.
+                if (num == 1)
+                {
+                    BrowserForm.Instance.ExecuteScript(Strings.LoadSelectionScript, false);
+                    // Cells are found through the column's Index looked up by its key, not by a
+                    // fixed position, so reordering the columns does not break this mapping. Each
+                    // key used here must exist in the row's list, otherwise the lookup throws.
+                    BrowserForm.Instance.dataModel.BeginEdit(this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionNameColumn].Index].Text, this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionPathColumn].Index].Text);
+                }
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.NameColumn].Index].Text = BrowserForm.Instance.dataModel.GetFieldName();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.XPathColumn].Index].Text = BrowserForm.Instance.dataModel.GetXPath().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.IndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetIndex().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MultipleColumn].Index].Text = (BrowserForm.Instance.dataModel.IsMultiple() ? Strings.MultipleYes : Strings.MultipleNo);
+                // Only the grid-columns list has a grid-key column, so this cell is written only
+                // for rows in that list.
+                if (this.Owner.selectedItem.ListView == this.Owner.listViewGridColumns)
+                {
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.GridKeyColumn].Index].Text = (BrowserForm.Instance.dataModel.IsGridKey() ? Strings.GridKeyYes : Strings.GridKeyNo);
+                }
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RequiredColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRequired() ? Strings.RequiredYes : Strings.RequiredNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ModeColumn].Index].Text = this.Owner.GetModeName(num);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.AttributeColumn].Index].Text = BrowserForm.Instance.dataModel.GetAttribute().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetWait().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TrimColumn].Index].Text = (BrowserForm.Instance.dataModel.IsTrimmed() ? Strings.TrimYes : Strings.TrimNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.StartIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetStartIndex().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.EndIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetEndIndex().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MaxLengthColumn].Index].Text = BrowserForm.Instance.dataModel.GetMaxLength().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RetryColumn].Index].Text = BrowserForm.Instance.dataModel.GetRetryCount().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PrefixColumn].Index].Text = BrowserForm.Instance.dataModel.GetPrefix(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SuffixColumn].Index].Text = BrowserForm.Instance.dataModel.GetSuffix(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.HtmlColumn].Index].Text = (BrowserForm.Instance.dataModel.IsHtml() ? Strings.HtmlYes : Strings.HtmlNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DownloadColumn].Index].Text = (BrowserForm.Instance.dataModel.IsDownload() ? Strings.DownloadYes : Strings.DownloadNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ReplaceColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplace(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRegex() ? Strings.RegexYes : Strings.RegexNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TimeoutColumn].Index].Text = BrowserForm.Instance.dataModel.GetTimeout().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexPatternColumn].Index].Text = BrowserForm.Instance.dataModel.GetRegexPattern().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetDelay().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScrollColumn].Index].Text = BrowserForm.Instance.dataModel.GetScrollCount().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickSelector().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetWaitSelector().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickColumn].Index].Text = (BrowserForm.Instance.dataModel.IsClick() ? Strings.ClickYes : Strings.ClickNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickDelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickDelay().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PageLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetPageLimit().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetRowLimit().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickWaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickDelay().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FrameColumn].Index].Text = BrowserForm.Instance.dataModel.GetFrame().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DefaultValueColumn].Index].Text = BrowserForm.Instance.dataModel.GetDefaultValue().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FormatColumn].Index].Text = BrowserForm.Instance.dataModel.GetFormat().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitColumn].Index].Text = (BrowserForm.Instance.dataModel.IsSplit() ? Strings.SplitYes : Strings.SplitNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetSplitIndex().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SeparatorColumn].Index].Text = BrowserForm.Instance.dataModel.GetSeparator().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ColumnIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetColumnIndex().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetRowIndex().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LevelColumn].Index].Text = BrowserForm.Instance.dataModel.GetLevel().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ParentColumn].Index].Text = BrowserForm.Instance.dataModel.GetParent().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ChildColumn].Index].Text = BrowserForm.Instance.dataModel.GetChild().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.OrderColumn].Index].Text = BrowserForm.Instance.dataModel.GetOrder().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FilterColumn].Index].Text = BrowserForm.Instance.dataModel.GetFilter().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScriptColumn].Index].Text = BrowserForm.Instance.dataModel.GetScript().Trim();
+                // The skip and last-page columns exist only in their own lists, which is why each
+                // is written only for its own list.
+                if (this.Owner.selectedItem.ListView == this.Owner.listViewNonExtractionItems)
+                {
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SkipColumn].Index].Text = (BrowserForm.Instance.dataModel.IsSkipped() ? Strings.SkipYes : Strings.SkipNo);
+                }
+                else if (this.Owner.selectedItem.ListView == this.Owner.listViewNextPageItems)
+                {
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LastPageColumn].Index].Text = (BrowserForm.Instance.dataModel.IsLastPage() ? Strings.LastPageYes : Strings.LastPageNo);
+                }
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TagColumn].Index].Text = BrowserForm.Instance.dataModel.GetTag();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ElementIdColumn].Index].Text = BrowserForm.Instance.dataModel.GetElementId();
+                // The closing half of the mode-1 bracket. The clear script runs, the edit ends
+                // under the new name and trimmed XPath, and the user is told that the row was
+                // updated.
+                if (num == 1)
+                {
+                    BrowserForm.Instance.ExecuteScript(Strings.ClearSelectionScript, false);
+                    BrowserForm.Instance.dataModel.EndEdit(BrowserForm.Instance.dataModel.GetFieldName(), BrowserForm.Instance.dataModel.GetXPath().Trim());
+                    MessageBox.Show(Strings.ItemUpdatedMessage, Strings.ItemUpdatedCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+                // The selection is reset and the selected row is cleared on every update path. The
+                // next result with no row selected therefore creates a new row again.
+                BrowserForm.Instance.dataModel.ResetSelection();
+                this.IsHandled = true;
+                this.Owner.selectedItem = null;
+                // The data model is shown again only after a mode-1 edit, and only once the row
+                // has been released.
+                if (num == 1)
+                {
+                    this.Owner.dataModel.Show();
+                }
+            }
+        }
+    }
+
+    private sealed class LoadingStateHandler
+    {
+        public BrowserForm Owner;
+
+        public LoadingStateChangedEventArgs LoadArgs;
+
+        internal void SetReloadEnabled()
+        {
+            // The load button receives the opposite of CanReload.
+            Owner.UpdateLoadButton(!LoadArgs.CanReload);
+        }
+    }
+
+    private sealed class StatusMessageClosure
+    {
+        public BrowserForm Owner;
+
+        public StatusMessageEventArgs StatusArgs;
+
+        internal void ShowStatus()
+        {
+            Owner.statusLabel.Text = StatusArgs.Value;
+        }
+    }
+
+    private sealed class TitleChangedClosure
+    {
+        public BrowserForm Owner;
+
+        public TitleChangedEventArgs TitleArgs;
+
+        internal void SetTitle()
+        {
+            Owner.Text = TitleArgs.Title;
+        }
+    }
+
+    private sealed class BackButtonState
+    {
+        public BrowserForm Owner;
+
+        public bool IsEnabled;
+
+        internal void SetBackEnabled()
+        {
+            Owner.startButton.Enabled = IsEnabled;
+        }
+    }
+
+    private sealed class ForwardButtonState
+    {
+        public BrowserForm Owner;
+
+        public bool IsEnabled;
+
+        internal void SetForwardEnabled()
+        {
+            Owner.stopButton.Enabled = IsEnabled;
+        }
+    }
+
+    private sealed class AddressChangedClosure
+    {
+        public BrowserForm Owner;
+
+        public AddressChangedEventArgs AddressArgs;
+
+        internal void SetAddressText()
+        {
+            Owner.addressBox.Text = AddressArgs.Address;
+        }
+    }
+
+    private sealed class OutputClosure
+    {
+        public BrowserForm Owner;
+
+        public string Text;
+
+        internal void SetUrlText()
+        {
+            Owner.countLabel.Text = Text;
+        }
+    }
+
+    private sealed class FocusedScriptClosure
+    {
+        public BrowserForm Owner;
+
+        public string TextResult;
+
+        public bool IsTextReady;
+
+        /// <summary>
+        /// Called on the task's completion thread. The result is passed to the UI thread with
+        /// BeginInvoke, which does not block, so the caller must poll the ready flag rather than
+        /// read the text straight away.
+        /// </summary>
+        internal void OnTextTaskCompleted(Task<string> task)
+        {
+            StringTaskCallback arg = new StringTaskCallback();
+            arg.Parent2 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreResult));
+        }
+    }
+
+    private sealed class StringTaskCallback
+    {
+        public Task<string> SourceTask;
+
+        public FocusedScriptClosure Parent2;
+
+        /// <summary>
+        /// A faulted script yields an empty string instead of an exception, so readers cannot tell
+        /// a failure from an empty result. The ready flag is set last, after the text has been
+        /// stored.
+        /// </summary>
+        internal void StoreResult()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent2.TextResult = SourceTask.Result;
+            }
+            else
+            {
+                Parent2.TextResult = "";
+            }
+            // The task is disposed here because no other code reads it after this point.
+            SourceTask.Dispose();
+            Parent2.IsTextReady = true;
+        }
+    }
+
+    private sealed class FocusedValueClosure
+    {
+        public BrowserForm Owner;
+
+        public string ResultText;
+
+        public bool IsResultReady;
+
+        internal void OnSecondTaskCompleted(Task<string> task)
+        {
+            SecondTextTaskCallback arg = new SecondTextTaskCallback();
+            arg.Parent3 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreSecondResult));
+        }
+    }
+
+    private sealed class SecondTextTaskCallback
+    {
+        public Task<string> SourceTask;
+
+        public FocusedValueClosure Parent3;
+
+        /// <summary>
+        /// Same contract as StoreResult: an empty string on failure, with the ready flag set after
+        /// the value.
+        /// </summary>
+        internal void StoreSecondResult()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent3.ResultText = SourceTask.Result;
+            }
+            else
+            {
+                Parent3.ResultText = "";
+            }
+            SourceTask.Dispose();
+            Parent3.IsResultReady = true;
+        }
+    }
+
+    private sealed class FocusedQueryClosure
+    {
+        public BrowserForm Owner;
+
+        public string Text;
+
+        public bool IsReady;
+
+        internal void OnThirdTaskCompleted(Task<string> task)
+        {
+            ThirdTextTaskCallback arg = new ThirdTextTaskCallback();
+            arg.Parent4 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreThirdResult));
+        }
+    }
+
+    private sealed class ThirdTextTaskCallback
+    {
+        public Task<string> SourceTask;
+
+        public FocusedQueryClosure Parent4;
+
+        /// <summary>
+        /// Same contract: an empty string on failure, with the ready flag set after the text.
+        /// </summary>
+        internal void StoreThirdResult()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent4.Text = SourceTask.Result;
+            }
+            else
+            {
+                Parent4.Text = "";
+            }
+            SourceTask.Dispose();
+            Parent4.IsReady = true;
+        }
+    }
+
+    private sealed class BoolTaskWaiter
+    {
+        public BrowserForm Owner;
+
+        public bool Value;
+
+        public bool IsReady;
+
+        internal void OnBoolTaskCompleted(Task<bool> task)
+        {
+            BoolTaskCallback arg = new BoolTaskCallback();
+            arg.Parent5 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreBoolResult));
+        }
+    }
+
+    private sealed class BoolTaskCallback
+    {
+        public Task<bool> SourceTask;
+
+        public BoolTaskWaiter Parent5;
+
+        /// <summary>
+        /// A faulted task counts as false, so false can mean either a real false or a failure.
+        /// IsReady is set after Value, so a reader that sees IsReady set also sees the value.
+        /// </summary>
+        internal void StoreBoolResult()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent5.Value = SourceTask.Result;
+            }
+            else
+            {
+                Parent5.Value = false;
+            }
+            SourceTask.Dispose();
+            Parent5.IsReady = true;
+        }
+    }
+
+    private sealed class FrameNavigationHandler
+    {
+        public BrowserForm Owner;
+
+        public bool Value;
+
+        public bool IsReady;
+
+        public IFrame Frame;
+
+        internal void OnFrameTaskCompleted(Task<bool> task)
+        {
+            FrameTaskCallback arg = new FrameTaskCallback();
+            arg.Parent6 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreFrameResult));
+        }
+
+        /// <summary>
+        /// Editing in the frame follows the toggle button's caption. Only an exact match with the
+        /// editable text turns it on, and any other caption turns it off.
+        /// </summary>
+        internal void SetFrameEditable()
+        {
+            if (Owner.toggleButton.Text == Strings.EditableText)
+            {
+                FrameScripts.SetEnabled(Frame, true);
+            }
+            else
+            {
+                FrameScripts.SetEnabled(Frame, false);
+            }
+        }
+    }
+
+    private sealed class FrameTaskCallback
+    {
+        public Task<bool> SourceTask;
+
+        public FrameNavigationHandler Parent6;
+
+        /// <summary>
+        /// Same contract as the bool callback: false on failure, with the ready flag set after the
+        /// value.
+        /// </summary>
+        internal void StoreFrameResult()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent6.Value = SourceTask.Result;
+            }
+            else
+            {
+                Parent6.Value = false;
+            }
+            SourceTask.Dispose();
+            Parent6.IsReady = true;
+        }
+    }
+
+    private sealed class ResultTaskWaiter
+    {
+        public BrowserForm Owner;
+
+        public bool Value;
+
+        public bool IsReady;
+
+        internal void OnResultTaskCompleted(Task<bool> task)
+        {
+            ResultTaskCallback arg = new ResultTaskCallback();
+            arg.Parent7 = this;
+            arg.SourceTask = task;
+            Owner.BeginInvoke(new Action(arg.StoreResultFlag));
+        }
+    }
+
+    private sealed class ResultTaskCallback
+    {
+        public Task<bool> SourceTask;
+
+        public ResultTaskWaiter Parent7;
+
+        /// <summary>
+        /// Same contract: false on failure, with IsReady set after Value.
+        /// </summary>
+        internal void StoreResultFlag()
+        {
+            if (SourceTask.Exception == null)
+            {
+                Parent7.Value = SourceTask.Result;
+            }
+            else
+            {
+                Parent7.Value = false;
+            }
+            SourceTask.Dispose();
+            Parent7.IsReady = true;
+        }
+    }
+
+    private sealed class FindBarVisibility
+    {
+        public bool IsVisible;
+
+        public BrowserForm Owner;
+
+        internal void ApplyVisibility()
+        {
+            // BringToFront keeps the label from being hidden behind sibling controls when it is
+            // shown. Hiding it needs no change to its z-order.
+            if (IsVisible)
+            {
+                Owner.delayLabel.Visible = true;
+                Owner.delayLabel.BringToFront();
+            }
+            else
+            {
+                Owner.delayLabel.Visible = false;
+            }
+        }
+    }
+
+    private sealed class FindBarTextSetter
+    {
+        public BrowserForm Owner;
+
+        public string Text;
+
+        internal void SetFindBarText()
+        {
+            Owner.delayLabel.Text = Text;
+        }
+    }
+}

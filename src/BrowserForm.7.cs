@@ -1,0 +1,126 @@
+using CefSharp;
+using CefSharp.WinForms;
+using HtmlAgilityPack;
+using Microsoft.VisualBasic.Devices;
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO.Compression;
+using System.Management;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+public partial class BrowserForm : Form, IContextMenuHandler
+{
+	[StructLayout(LayoutKind.Auto)]
+	private partial struct LoadingStateMachine : IAsyncStateMachine
+	{
+		/// <summary>
+		/// Resumable body of the page-load handler: state -1 starts fresh, 0 resumes after the page
+		/// source arrives, -2 means finished.
+		/// </summary>
+		void IAsyncStateMachine.MoveNext()
+		{
+			int num = cos;
+			BrowserForm owner = Owner;
+			try
+			{
+				if (num != 0)
+				{
+					context = new LoadingStateHandler();
+					context.Owner = Owner;
+					context.LoadArgs = args;
+				}
+				try
+				{
+					bool resuming = num == 0;
+					if (!resuming)
+					{
+						owner.SetBackState(context.LoadArgs.CanGoBack);
+						owner.SetForwardState(context.LoadArgs.CanGoForward);
+					}
+					// Source is read only once loading has stopped; a resumed run skips the
+					// IsLoading check because it already passed it.
+					if (resuming || !context.LoadArgs.IsLoading)
+					{
+						string result;
+						TaskAwaiter<string> awaiter;
+						if (!resuming)
+						{
+							awaiter = owner.browser.GetSourceAsync().GetAwaiter();
+							if (!awaiter.IsCompleted)
+							{
+								// State is set to 0 before suspending so the next MoveNext takes
+								// the resume branch instead of rebuilding the context.
+								int num2 = (cos = 0);
+								num = num2;
+								sourceAwaiter = awaiter;
+								Builder.AwaitUnsafeOnCompleted(ref awaiter, ref this);
+								return;
+							}
+						}
+						else
+						{
+							awaiter = sourceAwaiter;
+							// Clearing the stored awaiter drops its reference to the finished
+							// task.
+							sourceAwaiter = default(TaskAwaiter<string>);
+							int num2 = (cos = -1);
+							num = num2;
+						}
+						result = awaiter.GetResult();
+						owner.currentUrl = result;
+					}
+					// The inner catch swallows any failure here, so the load handler still
+					// completes normally.
+					owner.AccessPageLoaded(!context.LoadArgs.CanReload, false);
+					PageUtilities.ᝤ(owner, context.SetReloadEnabled);
+				}
+				catch
+				{
+				}
+			}
+			catch (Exception exception)
+			{
+				cos = -2;
+				context = null;
+				Builder.SetException(exception);
+				return;
+			}
+			cos = -2;
+			context = null;
+			Builder.SetResult();
+		}
+
+		[DebuggerHidden]
+		void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
+		{
+			Builder.SetStateMachine(stateMachine);
+		}
+	}
+
+	private enum ExtractionMode
+	{
+		/// <summary>
+		/// Values are explicit and out of declaration order; TextNode follows Parent and so equals
+		/// 2.
+		/// </summary>
+		Parent = 1,
+		TextNode,
+		Link = 4,
+		Email = 9,
+		Image = 6,
+		Property = 10,
+		ClickSearchPage = 11,
+		ClickDetaiPage = 8,
+		LinkDetailPage = 5,
+		NextPage = 7,
+		DeleteSearchPage = 12,
+		DeleteDetailPage = 13,
+		PageNumber = 3,
+		ScrollSearchPage = 14,
+		ScrollDetailPage = 15,
+		ClickBack = 16
+	}
+}
