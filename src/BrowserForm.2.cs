@@ -500,8 +500,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 item.SubItems[grid.Columns[Strings.NewColumnReplacePreference].Index].Text = model.GetReplacePreference().ToString();
                 item.SubItems[grid.Columns[Strings.NewColumnReplaceText].Index].Text = model.GetReplaceText().ToString();
                 item.SubItems[grid.Columns[Strings.NewColumnReplaceWith].Index].Text = model.GetReplaceWith().ToString();
-                // This cell takes the replace preference and not a value of its own.
-                item.SubItems[grid.Columns[Strings.NewColumnReplaceBetweenPreference].Index].Text = model.GetReplacePreference().ToString();
+                item.SubItems[grid.Columns[Strings.NewColumnReplaceBetweenPreference].Index].Text = model.GetReplaceBetweenPreference().ToString();
                 item.SubItems[grid.Columns[Strings.NewColumnReplaceBetweenStart].Index].Text = model.GetReplaceBetweenStart().Trim();
                 item.SubItems[grid.Columns[Strings.NewColumnReplaceBetweenEnd].Index].Text = model.GetReplaceBetweenEnd().Trim();
                 item.SubItems[grid.Columns[Strings.NewColumnReplaceBetweenWith].Index].Text = model.GetReplaceBetweenWith().Trim();

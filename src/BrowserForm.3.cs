@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
-using OSVersionExtension;
 
 public partial class BrowserForm : Form, IContextMenuHandler
 {
@@ -102,7 +101,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     // Non-numeric text throws FormatException, which the outer catch reports, and
                     // no later row is written. Any id other than 1, 3, 5, 7, 8, 11, 12, 13, 14, 15
                     // or 16 also falls to the catch-all bucket.
-                    int typeId = Convert.ToInt32(GetTypeId(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣞᙄ].Index].Text.Trim()));
+                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣞᙄ].Index].Text.Trim()));
                     if (typeId == 1)
                     {
                         // Builds a pipe-joined name list for this type. The first name is appended
@@ -197,7 +196,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     // Stores the type as the string GetTypeId returns, not the parsed int from the
                     // branch above. A value that parsed as 0 from null is still written here as
                     // returned.
-                    _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥦᙄ].Index].Text.Trim() + Strings.ᥨᙄ, GetTypeId(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥪᙄ].Index].Text.Trim()), tempFile);
+                    _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥦᙄ].Index].Text.Trim() + Strings.ᥨᙄ, GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥪᙄ].Index].Text.Trim()), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥬᙄ].Index].Text.Trim() + Strings.xs, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥰᙄ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥲᙄ].Index].Text.Trim() + Strings.ᙂᙅ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᙄᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᙆᙅ].Index].Text.Trim() + Strings.ᙈᙅ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᙊᙅ].Index].Text.Trim(), tempFile);
@@ -260,7 +259,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 {
                     // The same parsing rules apply here: a null id gives 0, and non-numeric text
                     // throws to the outer catch.
-                    int typeId = Convert.ToInt32(GetTypeId(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠨᙅ].Index].Text.Trim()));
+                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠨᙅ].Index].Text.Trim()));
 
                     if (typeId == 1)
                     {
@@ -336,7 +335,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢞᙅ].Index].Text.Trim() + Strings.ᢠᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢢᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢤᙅ].Index].Text.Trim() + Strings.ᢦᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢨᙅ].Index].Text.Trim(), tempFile);
                     // The type is stored as the string from GetTypeId, as in the other lists.
-                    _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢪᙅ].Index].Text.Trim() + Strings.abv, GetTypeId(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.abx].Index].Text.Trim()), tempFile);
+                    _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢪᙅ].Index].Text.Trim() + Strings.abv, GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.abx].Index].Text.Trim()), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢰᙅ].Index].Text.Trim() + Strings.ᢲᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣂᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣄᙅ].Index].Text.Trim() + Strings.ᣆᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣈᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣊᙅ].Index].Text.Trim() + Strings.ᣘᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣎᙅ].Index].Text.Trim(), tempFile);
@@ -406,7 +405,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // Rows with an empty key column are skipped before the type lookup.
                 if (listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.គᙆ].Index].Text.Trim() != "")
                 {
-                    int typeId = Convert.ToInt32(GetTypeId(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ងᙆ].Index].Text.Trim()));
+                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ងᙆ].Index].Text.Trim()));
                     if (typeId == 1)
                     {
                         keysType1 += keysType1 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឈᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឆᙆ].Index].Text.Trim();
@@ -474,7 +473,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
                     _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.afx].Index].Text.Trim() + Strings.afz, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agb].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agd].Index].Text.Trim() + Strings.agf, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agh].Index].Text.Trim(), tempFile);
-                    _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agi].Index].Text.Trim() + Strings.agk, GetTypeId(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agm].Index].Text.Trim()), tempFile);
+                    _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agi].Index].Text.Trim() + Strings.agk, GetSelectValueTypeNumber(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agm].Index].Text.Trim()), tempFile);
                     _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ago].Index].Text.Trim() + Strings.agq, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ags].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agu].Index].Text.Trim() + Strings.agw, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ᠾᙆ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.agz].Index].Text.Trim() + Strings.ahb, listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ahd].Index].Text.Trim(), tempFile);

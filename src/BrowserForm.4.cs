@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using CefSharp;
 using System.Diagnostics;
 using RentaLia.Properties;
+using ᙵ = Strings;
 
 
 public partial class BrowserForm : Form, IContextMenuHandler
@@ -387,7 +388,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
             setColumn(ᙵ.ajn, read(ᙵ.ᝎᙇ, ""));
             // Convert.ToInt32 on the empty fallback throws FormatException, so an item with no
             // stored value for this key keeps blank cells from here on.
-            setColumn(ᙵ.ajo, FormatSelectionIndex(Convert.ToInt32(read(ᙵ.ajq, ""))));
+            setColumn(ᙵ.ajo, GetSelectValueType(Convert.ToInt32(read(ᙵ.ajq, ""))));
             setColumn(ᙵ.ajs, read(ᙵ.aju, ""));
             setColumn(ᙵ.ᝀᙇ, read(ᙵ.ajx, ""));
             setColumn(ᙵ.ajz, read(ᙵ.akb, ""));

@@ -338,7 +338,6 @@ public partial class BrowserForm : Form, IContextMenuHandler
         toolStripContainer.Anchor = (System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                     | System.Windows.Forms.AnchorStyles.Left)
                     | System.Windows.Forms.AnchorStyles.Right));
-        toolStripContainer.BottomToolStripPanel.BackColor = System.Drawing.Color.Transparent;
         toolStripContainer.BottomToolStripPanel.Enabled = false;
         toolStripContainer.BottomToolStripPanelVisible = false;
         toolStripContainer.ContentPanel.Controls.Add(statusLabel);
@@ -406,7 +405,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         applyButton.TabIndex = 9;
         applyButton.Text = Strings.ឦᙈ;
         applyButton.UseVisualStyleBackColor = true;
-        applyButton.Click += new System.EventHandler(OnApplyButtonClick);
+        applyButton.Click += new System.EventHandler(SaveButton_Click);
         toolStrip.BackgroundImage = global::RentaLia.Properties.Resources.Toolbar;
         toolStrip.Dock = System.Windows.Forms.DockStyle.None;
         toolStrip.Font = new System.Drawing.Font(Strings.ឨᙈ, 8.25f);

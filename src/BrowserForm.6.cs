@@ -189,31 +189,31 @@ public partial class BrowserForm : Form, IContextMenuHandler
         /// </summary>
         internal void SetTextAndRefresh()
         {
-            this.Owner.dataModel.SetText(this.Argument);
+            this.Owner.dataModel.ShowTextResult(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
         internal void ApplyStatusText()
         {
-            this.Owner.dataModel.SetStatus(this.Argument);
+            this.Owner.dataModel.SetStatusText(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
         internal void ApplyPageText()
         {
-            this.Owner.dataModel.SetPage(this.Argument);
+            this.Owner.dataModel.ShowHtmlSource(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
         internal void ApplyTitleText()
         {
-            this.Owner.dataModel.SetTitle(this.Argument);
+            this.Owner.dataModel.ShowXpathResult(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
         internal void ApplyHistoryText()
         {
-            this.Owner.dataModel.SetHistory(this.Argument);
+            this.Owner.dataModel.SetNodesList(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
@@ -230,7 +230,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         internal void ApplyDetailText()
         {
-            this.Owner.dataModel.SetDetail(this.Argument);
+            this.Owner.dataModel.FormatResultText(this.Argument);
             this.Owner.dataModel.Invalidate();
         }
 
@@ -264,17 +264,17 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         internal void LogMessage()
         {
-            BrowserForm.Instance.dataModel.Log(this.Argument);
+            BrowserForm.Instance.dataModel.AppendLog(this.Argument);
         }
 
         internal void NotifyUser()
         {
-            BrowserForm.Instance.dataModel.Notify(this.Argument);
+            BrowserForm.Instance.dataModel.ShowInfoMessage(this.Argument);
         }
 
         internal void NotifyErrorMessage()
         {
-            BrowserForm.Instance.dataModel.NotifyError(this.Argument);
+            BrowserForm.Instance.dataModel.ShowErrorMessage(this.Argument);
         }
     }
 
@@ -292,10 +292,10 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             // The mode number chooses which list receives a new row, and mode 1 additionally
             // brackets an edit of an existing row.
-            int num = Convert.ToInt32(BrowserForm.Instance.dataModel.GetMode());
+            int num = Convert.ToInt32(BrowserForm.Instance.dataModel.GetSelectedActionValue());
             // A new row is added only for the extract action when no row is selected. With a
             // selected row, the fields of that row are overwritten instead.
-            if (BrowserForm.Instance.dataModel.GetAction() == Strings.ExtractAction && this.Owner.selectedItem == null)
+            if (BrowserForm.Instance.dataModel.GetOkButtonText() == Strings.ExtractAction && this.Owner.selectedItem == null)
             {
                 switch (num)
                 {
@@ -312,13 +312,13 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     case 14:
                     case 15:
                     case 16:
-                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewNonExtractionItems, num);
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNonExtractionItems, num);
                         return;
                     case 7:
-                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewNextPageItems, num);
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNextPageItems, num);
                         return;
                     default:
-                        this.IsHandled = this.Owner.AddExtractedItem(this.Owner.listViewGridColumns, num);
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewGridColumns, num);
                         return;
                 }
             }
@@ -335,82 +335,82 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     // Cells are found through the column's Index looked up by its key, not by a
                     // fixed position, so reordering the columns does not break this mapping. Each
                     // key used here must exist in the row's list, otherwise the lookup throws.
-                    BrowserForm.Instance.dataModel.BeginEdit(this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionNameColumn].Index].Text, this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionPathColumn].Index].Text);
+                    BrowserForm.Instance.dataModel.RemoveFieldItem(this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionNameColumn].Index].Text, this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SelectionPathColumn].Index].Text);
                 }
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.NameColumn].Index].Text = BrowserForm.Instance.dataModel.GetFieldName();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.XPathColumn].Index].Text = BrowserForm.Instance.dataModel.GetXPath().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.IndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetIndex().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MultipleColumn].Index].Text = (BrowserForm.Instance.dataModel.IsMultiple() ? Strings.MultipleYes : Strings.MultipleNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.NameColumn].Index].Text = BrowserForm.Instance.dataModel.GetNameText();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.XPathColumn].Index].Text = BrowserForm.Instance.dataModel.GetXpathText().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.IndexColumn].Index].Text = BrowserForm.Instance.dataModel.ApplySelectedField().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MultipleColumn].Index].Text = (BrowserForm.Instance.dataModel.IsFilterEnabled() ? Strings.MultipleYes : Strings.MultipleNo);
                 // Only the grid-columns list has a grid-key column, so this cell is written only
                 // for rows in that list.
                 if (this.Owner.selectedItem.ListView == this.Owner.listViewGridColumns)
                 {
-                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.GridKeyColumn].Index].Text = (BrowserForm.Instance.dataModel.IsGridKey() ? Strings.GridKeyYes : Strings.GridKeyNo);
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.GridKeyColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRegexChecked() ? Strings.GridKeyYes : Strings.GridKeyNo);
                 }
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RequiredColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRequired() ? Strings.RequiredYes : Strings.RequiredNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ModeColumn].Index].Text = this.Owner.GetModeName(num);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.AttributeColumn].Index].Text = BrowserForm.Instance.dataModel.GetAttribute().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetWait().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TrimColumn].Index].Text = (BrowserForm.Instance.dataModel.IsTrimmed() ? Strings.TrimYes : Strings.TrimNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.StartIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetStartIndex().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.EndIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetEndIndex().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MaxLengthColumn].Index].Text = BrowserForm.Instance.dataModel.GetMaxLength().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RetryColumn].Index].Text = BrowserForm.Instance.dataModel.GetRetryCount().ToString().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PrefixColumn].Index].Text = BrowserForm.Instance.dataModel.GetPrefix(false).Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SuffixColumn].Index].Text = BrowserForm.Instance.dataModel.GetSuffix(false).Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.HtmlColumn].Index].Text = (BrowserForm.Instance.dataModel.IsHtml() ? Strings.HtmlYes : Strings.HtmlNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DownloadColumn].Index].Text = (BrowserForm.Instance.dataModel.IsDownload() ? Strings.DownloadYes : Strings.DownloadNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ReplaceColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplace(false).Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRegex() ? Strings.RegexYes : Strings.RegexNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TimeoutColumn].Index].Text = BrowserForm.Instance.dataModel.GetTimeout().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexPatternColumn].Index].Text = BrowserForm.Instance.dataModel.GetRegexPattern().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetDelay().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScrollColumn].Index].Text = BrowserForm.Instance.dataModel.GetScrollCount().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickSelector().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetWaitSelector().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickColumn].Index].Text = (BrowserForm.Instance.dataModel.IsClick() ? Strings.ClickYes : Strings.ClickNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickDelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickDelay().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PageLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetPageLimit().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetRowLimit().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickWaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetClickDelay().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FrameColumn].Index].Text = BrowserForm.Instance.dataModel.GetFrame().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DefaultValueColumn].Index].Text = BrowserForm.Instance.dataModel.GetDefaultValue().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FormatColumn].Index].Text = BrowserForm.Instance.dataModel.GetFormat().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitColumn].Index].Text = (BrowserForm.Instance.dataModel.IsSplit() ? Strings.SplitYes : Strings.SplitNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetSplitIndex().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SeparatorColumn].Index].Text = BrowserForm.Instance.dataModel.GetSeparator().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ColumnIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetColumnIndex().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetRowIndex().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LevelColumn].Index].Text = BrowserForm.Instance.dataModel.GetLevel().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ParentColumn].Index].Text = BrowserForm.Instance.dataModel.GetParent().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ChildColumn].Index].Text = BrowserForm.Instance.dataModel.GetChild().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.OrderColumn].Index].Text = BrowserForm.Instance.dataModel.GetOrder().ToString();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FilterColumn].Index].Text = BrowserForm.Instance.dataModel.GetFilter().Trim();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScriptColumn].Index].Text = BrowserForm.Instance.dataModel.GetScript().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RequiredColumn].Index].Text = (BrowserForm.Instance.dataModel.IsContainsChecked() ? Strings.RequiredYes : Strings.RequiredNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ModeColumn].Index].Text = this.Owner.GetSelectValueType(num);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.AttributeColumn].Index].Text = BrowserForm.Instance.dataModel.GetMinValue().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetLimitText().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TrimColumn].Index].Text = (BrowserForm.Instance.dataModel.IsDistinctChecked() ? Strings.TrimYes : Strings.TrimNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.StartIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetMaxValue().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.EndIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetDefaultValue().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.MaxLengthColumn].Index].Text = BrowserForm.Instance.dataModel.GetModeIndex().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RetryColumn].Index].Text = BrowserForm.Instance.dataModel.GetConditionText().ToString().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PrefixColumn].Index].Text = BrowserForm.Instance.dataModel.GetExpressionLines(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SuffixColumn].Index].Text = BrowserForm.Instance.dataModel.GetExtraNotesLines(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.HtmlColumn].Index].Text = (BrowserForm.Instance.dataModel.GetRightCheck() ? Strings.HtmlYes : Strings.HtmlNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DownloadColumn].Index].Text = (BrowserForm.Instance.dataModel.GetMiddleCheck() ? Strings.DownloadYes : Strings.DownloadNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ReplaceColumn].Index].Text = BrowserForm.Instance.dataModel.GetRegexLines(false).Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexColumn].Index].Text = (BrowserForm.Instance.dataModel.IsFormattingEnabled() ? Strings.RegexYes : Strings.RegexNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TimeoutColumn].Index].Text = BrowserForm.Instance.dataModel.GetRemovePreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RegexPatternColumn].Index].Text = BrowserForm.Instance.dataModel.GetRemoveText().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetRemoveType().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScrollColumn].Index].Text = BrowserForm.Instance.dataModel.GetBetweenPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetBetweenStart().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitSelectorColumn].Index].Text = BrowserForm.Instance.dataModel.GetBetweenEnd().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickColumn].Index].Text = (BrowserForm.Instance.dataModel.IsBetweenIncluding() ? Strings.ClickYes : Strings.ClickNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickDelayColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplacePreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.PageLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceText().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowLimitColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceWith().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ClickWaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceBetweenPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FrameColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceBetweenStart().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.DefaultValueColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceBetweenEnd().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FormatColumn].Index].Text = BrowserForm.Instance.dataModel.GetReplaceBetweenWith().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitColumn].Index].Text = (BrowserForm.Instance.dataModel.IsReplaceBetweenIncluding() ? Strings.SplitYes : Strings.SplitNo);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SplitIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendStartPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SeparatorColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendStartText().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ColumnIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendEndPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RowIndexColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendEndText().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LevelColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendAfterPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ParentColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendAfterText().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ChildColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendAfterMatch().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.OrderColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendCountPreference().ToString();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.FilterColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendCountText().Trim();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ScriptColumn].Index].Text = BrowserForm.Instance.dataModel.GetAppendCountValue().Trim();
                 // The skip and last-page columns exist only in their own lists, which is why each
                 // is written only for its own list.
                 if (this.Owner.selectedItem.ListView == this.Owner.listViewNonExtractionItems)
                 {
-                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SkipColumn].Index].Text = (BrowserForm.Instance.dataModel.IsSkipped() ? Strings.SkipYes : Strings.SkipNo);
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.SkipColumn].Index].Text = (BrowserForm.Instance.dataModel.IsFilterChecked() ? Strings.SkipYes : Strings.SkipNo);
                 }
                 else if (this.Owner.selectedItem.ListView == this.Owner.listViewNextPageItems)
                 {
-                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LastPageColumn].Index].Text = (BrowserForm.Instance.dataModel.IsLastPage() ? Strings.LastPageYes : Strings.LastPageNo);
+                    this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.LastPageColumn].Index].Text = (BrowserForm.Instance.dataModel.IsSpecialChecked() ? Strings.LastPageYes : Strings.LastPageNo);
                 }
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TagColumn].Index].Text = BrowserForm.Instance.dataModel.GetTag();
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ElementIdColumn].Index].Text = BrowserForm.Instance.dataModel.GetElementId();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TagColumn].Index].Text = BrowserForm.Instance.dataModel.GetConditionsRaw();
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ElementIdColumn].Index].Text = BrowserForm.Instance.dataModel.GetInclusionLabel();
                 // The closing half of the mode-1 bracket. The clear script runs, the edit ends
                 // under the new name and trimmed XPath, and the user is told that the row was
                 // updated.
                 if (num == 1)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.ClearSelectionScript, false);
-                    BrowserForm.Instance.dataModel.EndEdit(BrowserForm.Instance.dataModel.GetFieldName(), BrowserForm.Instance.dataModel.GetXPath().Trim());
+                    BrowserForm.Instance.dataModel.AddFieldItem(BrowserForm.Instance.dataModel.GetNameText(), BrowserForm.Instance.dataModel.GetXpathText().Trim());
                     MessageBox.Show(Strings.ItemUpdatedMessage, Strings.ItemUpdatedCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 // The selection is reset and the selected row is cleared on every update path. The
                 // next result with no row selected therefore creates a new row again.
-                BrowserForm.Instance.dataModel.ResetSelection();
+                BrowserForm.Instance.dataModel.ResetForm();
                 this.IsHandled = true;
                 this.Owner.selectedItem = null;
                 // The data model is shown again only after a mode-1 edit, and only once the row

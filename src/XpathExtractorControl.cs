@@ -20,7 +20,7 @@ public class XpathExtractorControl : UserControl
     /// <summary>
     /// Public flag that callers read. Both move buttons clear it after saving the link lists.
     /// </summary>
-    public bool Modified;
+    public bool IsPending;
 
     // the string containing Xpath, if set
     private string _savedXpath = "";
@@ -405,7 +405,7 @@ public class XpathExtractorControl : UserControl
             }
 
             SaveUrls();
-            Modified = false;
+            IsPending = false;
             // This runs after SaveUrls so that the script sees the lists as just written.
             RunStoredScript();
         }
@@ -429,7 +429,7 @@ public class XpathExtractorControl : UserControl
                 lvLinks.Items.Remove(item);
             }
             SaveUrls();
-            Modified = false;
+            IsPending = false;
             RunStoredScript();
         }
         catch (Exception ex)
@@ -1342,7 +1342,7 @@ public class XpathExtractorControl : UserControl
         int i = cmbFields.Items.IndexOf(item);
         cmbFields.SelectedIndex = (i == -1) ? 0 : i;
 
-        string keyPath = _browser.GetFieldPath(item.Key);
+        string keyPath = _browser.GetAnchorXPathName(item.Key);
         _browser.ExecuteScript((cmbFields.SelectedIndex == 0 || item.Value == Strings.ឦᙎ) ? Strings.ឬᙎ : (Strings.ឨᙎ + keyPath + Strings.ឪᙎ), true);
     }
 
@@ -1364,7 +1364,7 @@ public class XpathExtractorControl : UserControl
         // The placeholder yields "" and runs no script.
         if (cmbFields.SelectedIndex == 0) return "";
         var item = (KeyValuePair<string, string>)this.cmbFields.SelectedItem;
-        string keyPath = _browser.GetFieldPath(item.Key);
+        string keyPath = _browser.GetAnchorXPathName(item.Key);
         _browser.ExecuteScript((cmbFields.SelectedIndex == 0 || item.Value == Strings.ឮᙎ) ? Strings.bzc : (Strings.ឰᙎ + keyPath + Strings.ឲᙎ), true);
         return item.Key;
     }
@@ -1532,7 +1532,7 @@ public class XpathExtractorControl : UserControl
         if (cmbFields.SelectedItem == null) return;
         var item = (KeyValuePair<string, string>)this.cmbFields.SelectedItem;
 
-        string keyPath = _browser.GetFieldPath(item.Key);
+        string keyPath = _browser.GetAnchorXPathName(item.Key);
         // With no stored path for the field, the field's own value goes into the script instead.
         if (keyPath == "")
         {

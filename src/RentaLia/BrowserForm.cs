@@ -8,9 +8,9 @@ using System.IO;
 using System.Management;
 
 using System.Windows.Forms;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
+using Properties = RentaLia.Properties;
 
-namespace RentaLia
-{
     public partial class BrowserForm : Form, IContextMenuHandler
     {
         private readonly object syncLock = new object();
@@ -353,13 +353,13 @@ namespace RentaLia
                     contextMenu.Items.Add(Strings.ᡀᙃ, Properties.Resources.Last_32, OnMoveLastClicked);
                     contextMenu.Items[1].ImageScaling = ToolStripItemImageScaling.None;
 
-                    contextMenu.Items.Add(Strings.ᡚᙃ, Properties.Resources.edit, ᣂᙏ);
+                    contextMenu.Items.Add(Strings.ᡚᙃ, Properties.Resources.edit, EditRuleItem);
                     contextMenu.Items[2].ImageScaling = ToolStripItemImageScaling.None;
 
-                    contextMenu.Items.Add(Strings.ᡙᙃ, Properties.Resources.plus, ᣃᙏ);
+                    contextMenu.Items.Add(Strings.ᡙᙃ, Properties.Resources.plus, EditAndRerunRuleItem);
                     contextMenu.Items[3].ImageScaling = ToolStripItemImageScaling.None;
 
-                    contextMenu.Items.Add(Strings.ᡞᙃ, Properties.Resources.error, ᣄᙏ);
+                    contextMenu.Items.Add(Strings.ᡞᙃ, Properties.Resources.error, RemoveRuleItem);
                     contextMenu.Items[4].ImageScaling = ToolStripItemImageScaling.None;
             }
             catch (Exception)
@@ -402,13 +402,12 @@ namespace RentaLia
         /// </summary>
         private void OnMoveUpClicked(object sender, EventArgs e)
         {
-            ᢲᙏ((ListView) contextMenu.SourceControl, -1);
+            MoveUpDownFromGrid((ListView) contextMenu.SourceControl, -1);
         }
 
         private void OnMoveLastClicked(object sender, EventArgs e)
         {
             // A direction of 1 goes with the "last" menu entry.
-            ᢲᙏ((ListView) contextMenu.SourceControl, 1);
+            MoveUpDownFromGrid((ListView) contextMenu.SourceControl, 1);
         }
     }
-}
