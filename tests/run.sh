@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs the tests under Mono on a virtual display.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/RentaLia.Tests -nologo -v quiet
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" tests/RentaLia.Tests/bin/Debug/net48/RentaLia.Tests.dll "$@"
