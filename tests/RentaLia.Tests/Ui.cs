@@ -25,6 +25,16 @@ internal static class Ui
         return form;
     }
 
+    /// <summary>
+    /// Right-clicks the control: sends it the context-menu message that a right click makes.
+    /// </summary>
+    public static void RightClick(Control control)
+    {
+        const int WM_CONTEXTMENU = 0x007B;
+        var message = Message.Create(control.Handle, WM_CONTEXTMENU, control.Handle, new IntPtr(-1));
+        typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { message });
+    }
+
     public static T Get<T>(object owner, string name)
     {
         return (T)owner.GetType().GetField(name, Members).GetValue(owner);
@@ -34,12 +44,20 @@ internal static class Ui
     {
         try
         {
-            return owner.GetType().GetMethods(Members).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(owner, args);
+            return owner.GetType().GetMethods(Members).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(owner, args);
         }
         catch (TargetInvocationException e)
         {
             throw e.InnerException;
         }
+    }
+
+    /// <summary>
+    /// The default values of a method's optional parameters, to call it as its callers do.
+    /// </summary>
+    public static object[] Defaults(object owner, string name)
+    {
+        return owner.GetType().GetMethods(Members).First(m => m.Name == name).GetParameters().Select(p => p.DefaultValue).ToArray();
     }
 
     /// <summary>
@@ -56,6 +74,10 @@ internal static class Ui
         private readonly Queue<DialogResult> results;
         private readonly Timer timer = new Timer { Interval = 20 };
         public readonly List<string> Texts = new List<string>();
+        /// <summary>
+        /// What the user does in each dialog before pressing its button.
+        /// </summary>
+        public Action<Form> Before = dialog => { };
 
         public Answers(DialogResult[] results)
         {
@@ -69,7 +91,10 @@ internal static class Ui
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
             if (dialog == null || results.Count == 0)
                 return;
-            Texts.Add(string.Join("|", Descendants(dialog).Select(c => c.Text).Where(t => t != "")) + "|" + dialog.Text);
+            // A message box draws its message itself, so its text is read from the form's fields.
+            var texts = dialog.GetType().GetFields(Members).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(dialog));
+            Texts.Add(string.Join("|", texts.Concat(Descendants(dialog).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t))) + "|" + dialog.Text);
+            Before(dialog);
             DialogResult result = results.Dequeue();
             Button button = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == result);
             if (button != null)
