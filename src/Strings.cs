@@ -151,7 +151,6 @@ public static class Strings
     public static readonly string abh = nameof(abh);
     public static readonly string abm = nameof(abm);
     public static readonly string ᠢᙅ = nameof(ᠢᙅ);
-    public static readonly string ᝬᙆ = nameof(ᝬᙆ);
     public static readonly string ᝰᙆ = nameof(ᝰᙆ);
     public static readonly string ᡤᙆ = nameof(ᡤᙆ);
     public static readonly string aiy = nameof(aiy);
@@ -717,7 +716,6 @@ public static class Strings
     public static readonly string caw = nameof(caw);
     public static readonly string cba = nameof(cba);
     public static readonly string cbc = nameof(cbc);
-    public static readonly string cbe = nameof(cbe);
     public static readonly string cbg = nameof(cbg);
     public static readonly string ᠾᙎ = nameof(ᠾᙎ);
     public static readonly string cbi = nameof(cbi);
@@ -1922,12 +1920,13 @@ public static class Strings
 
     // Project settings: the sections for which a flag is written and read back.
     public static readonly string ᠨᙇ = ᤄᙄ;
-    public static readonly string ᠪᙇ = ᝬᙆ;
+    public static readonly string ᠪᙇ = ᣰᙄ;
     public static readonly string ᢘᙇ = ᤄᙄ;
-    public static readonly string ᢎᙇ = ᝬᙆ;
+    public static readonly string ᢎᙇ = ᣰᙄ;
     public static readonly string ᢔᙇ = wf;
     public static readonly string ᠰᙇ = wf;
     public static readonly string ᝪᙆ = ᤄᙄ;
+    public static readonly string ᝬᙆ = ᣰᙄ;
 
     // Markers written into a cell and compared when it is read back.
     public static readonly string MultipleYes = NewFilterEnabledYes;
@@ -1994,4 +1993,5 @@ public static class Strings
     public static readonly string bzq = ᥪᙍ;
     public static readonly string cay = ᥪᙍ;
     public static readonly string ហᙎ = ᥪᙍ;
+    public static readonly string cbe = bxv;
 }

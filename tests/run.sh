@@ -2,7 +2,7 @@
 # Builds the program and its tests, then runs the tests under Mono on a virtual display.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build tests/RentaLia.Tests -nologo -v quiet
+dotnet build tests/RentaLia.Tests -nologo -v quiet -clp:ErrorsOnly
 # Mono's own collation gives the string table's names no weight, so that they would all compare
 # equal where WinForms compares keys and texts by culture; this makes those comparisons ordinal.
 export MONO_DISABLE_MANAGED_COLLATION=yes
