@@ -108,6 +108,18 @@ public partial class BrowserForm : Form, IContextMenuHandler
         Close();
     }
 
+    /// <summary>
+    /// F1 asks for help. Windows makes the key a help request by itself; Mono does not, so the key
+    /// makes it here (and is then done with, so Windows makes no second one).
+    /// </summary>
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+        if (keyData != Keys.F1)
+            return base.ProcessCmdKey(ref msg, keyData);
+        OnHelpRequested(new HelpEventArgs(MousePosition));
+        return true;
+    }
+
     private void OnHelpRequested(object sender, HelpEventArgs hlpevent)
     {
         hlpevent.Handled = true;
@@ -147,6 +159,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 width -= item.Width + item.Margin.Horizontal;
         }
         addressBox.Width = Math.Max(0, width - addressBox.Margin.Horizontal);
+        // Mono lays the box out at its text box's preferred width, which follows the minimum size.
+        addressBox.TextBox.MinimumSize = new System.Drawing.Size(addressBox.Width, 0);
     }
 
     private void SetBackState(bool enabled)

@@ -98,7 +98,9 @@ public class BrowserTests : IDisposable
     {
         using (var answers = Ui.Answer(DialogResult.None))
         {
-            Ui.Call(form, "OnHelpRequested", new HelpEventArgs(Cursor.Position));
+            const int WM_KEYDOWN = 0x0100;
+            var f1 = Message.Create(form.Handle, WM_KEYDOWN, new IntPtr((int)Keys.F1), IntPtr.Zero);
+            Assert.True(form.PreProcessMessage(ref f1));
             Assert.Contains("Version:" + Application.ProductVersion, answers.Texts.Single());
         }
     }
