@@ -101,7 +101,9 @@ public class BrowserTests : IDisposable
             const int WM_KEYDOWN = 0x0100;
             var f1 = Message.Create(form.Handle, WM_KEYDOWN, new IntPtr((int)Keys.F1), IntPtr.Zero);
             Assert.True(form.PreProcessMessage(ref f1));
-            Assert.Contains("Version:" + Application.ProductVersion, answers.Texts.Single());
+            string version = ((System.Reflection.AssemblyInformationalVersionAttribute)typeof(BrowserForm).Assembly
+                .GetCustomAttributes(typeof(System.Reflection.AssemblyInformationalVersionAttribute), false).Single()).InformationalVersion;
+            Assert.Contains("Version:" + version, answers.Texts.Single());
         }
     }
 
