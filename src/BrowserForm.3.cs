@@ -96,10 +96,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
             {
                 if (listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣙᙄ].Index].Text.Trim() != "")
                 {
-                    // GetTypeId yields a string, and Convert.ToInt32 parses it here only to choose
-                    // a bucket. A null result becomes 0 and lands in the catch-all bucket.
-                    // Non-numeric text throws FormatException, which the outer catch reports, and
-                    // no later row is written. Any id other than 1, 3, 5, 7, 8, 11, 12, 13, 14, 15
+                    // GetSelectValueTypeNumber yields a string, and Convert.ToInt32 parses it here
+                    // only to choose a bucket. An unknown action gives an empty string, which throws
+                    // FormatException; the outer catch reports it, and no later row is written. Any id other than 1, 3, 5, 7, 8, 11, 12, 13, 14, 15
                     // or 16 also falls to the catch-all bucket.
                     int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣞᙄ].Index].Text.Trim()));
                     if (typeId == 1)
@@ -167,8 +166,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     }
                     else
                     {
-                        // The catch-all bucket collects every type id not matched above, including
-                        // 0 from a null id.
+                        // The catch-all bucket collects every type id not matched above.
                         keysOther += keysOther == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.xb].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wz].Index].Text.Trim();
                         section = Strings.xd;
                     }
@@ -193,9 +191,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥔᙄ].Index].Text.Trim() + Strings.ᥖᙄ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.xq].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥚᙄ].Index].Text.Trim() + Strings.ᥙᙄ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥞᙄ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥠᙄ].Index].Text.Trim() + Strings.ᥢᙄ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥤᙄ].Index].Text.Trim(), tempFile);
-                    // Stores the type as the string GetTypeId returns, not the parsed int from the
-                    // branch above. A value that parsed as 0 from null is still written here as
-                    // returned.
+                    // Stores the type as the string GetSelectValueTypeNumber returns, not the parsed
+                    // int from the branch above.
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥦᙄ].Index].Text.Trim() + Strings.ᥨᙄ, GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥪᙄ].Index].Text.Trim()), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥬᙄ].Index].Text.Trim() + Strings.xs, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥰᙄ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᥲᙄ].Index].Text.Trim() + Strings.ᙂᙅ, listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᙄᙅ].Index].Text.Trim(), tempFile);
@@ -257,8 +254,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // Empty-key rows are skipped here too, before any type lookup.
                 if (listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠦᙅ].Index].Text.Trim() != "")
                 {
-                    // The same parsing rules apply here: a null id gives 0, and non-numeric text
-                    // throws to the outer catch.
+                    // The same parsing rules apply here: an unknown action throws to the outer
+                    // catch.
                     int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠨᙅ].Index].Text.Trim()));
 
                     if (typeId == 1)
@@ -334,7 +331,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢞᙅ].Index].Text.Trim() + Strings.ᢠᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢢᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢤᙅ].Index].Text.Trim() + Strings.ᢦᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢨᙅ].Index].Text.Trim(), tempFile);
-                    // The type is stored as the string from GetTypeId, as in the other lists.
+                    // The type is stored as the string from GetSelectValueTypeNumber, as in the other
+                    // lists.
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢪᙅ].Index].Text.Trim() + Strings.abv, GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.abx].Index].Text.Trim()), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢰᙅ].Index].Text.Trim() + Strings.ᢲᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣂᙅ].Index].Text.Trim(), tempFile);
                     _parent.WriteSetting(section, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣄᙅ].Index].Text.Trim() + Strings.ᣆᙅ, listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᣈᙅ].Index].Text.Trim(), tempFile);

@@ -61,12 +61,15 @@ public class BrowserTests : IDisposable
     }
 
     [Fact]
-    public void ALoadKeepsThePageSourceAndAMissingPageShowsItsError()
+    public void ALoadKeepsThePageSourceTheReloadReadsItAgainAndAMissingPageShowsItsError()
     {
         string first = Page("first", "First");
         Item("addressBox").Text = first;
         ((ToolStripButton)Item("goButton")).PerformClick();
         Assert.Equal(File.ReadAllText(first), Ui.Get<string>(form, "currentUrl"));
+        File.AppendAllText(first, "changed");
+        ((ToolStripButton)Item("clearButton")).PerformClick();
+        Assert.EndsWith("changed", Ui.Get<string>(form, "currentUrl"));
 
         Item("addressBox").Text = Path.Combine(folder, "missing.html");
         ((ToolStripButton)Item("goButton")).PerformClick();
