@@ -97,6 +97,20 @@ public class BrowserTests : IDisposable
     }
 
     [Fact]
+    public void ExitAsksAndNoKeepsTheWindow()
+    {
+        using (var answers = Ui.Answer(DialogResult.No))
+        {
+            Ui.Get<Button>(form, "addButton").PerformClick();
+            Assert.Contains(Strings.ᙤᙇ, answers.Texts.Single());
+        }
+        Assert.True(form.Visible);
+        using (Ui.Answer(DialogResult.Yes))
+            Ui.Get<Button>(form, "addButton").PerformClick();
+        Assert.False(form.Visible);
+    }
+
+    [Fact]
     public void HelpShowsTheAboutWindowWithTheVersion()
     {
         using (var answers = Ui.Answer(DialogResult.None))
