@@ -7,4 +7,4 @@ dotnet build tests/RentaLia.Tests -nologo -v quiet -clp:ErrorsOnly
 # equal where WinForms compares keys and texts by culture; this makes those comparisons ordinal.
 export MONO_DISABLE_MANAGED_COLLATION=yes
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" tests/RentaLia.Tests/bin/Debug/net48/RentaLia.Tests.dll "$@"
+timeout 900 xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" tests/RentaLia.Tests/bin/Debug/net48/RentaLia.Tests.dll "$@"
