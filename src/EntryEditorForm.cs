@@ -237,6 +237,7 @@ internal class EntryEditorForm : Form
         var box = new NumericUpDown { Minimum = min, Maximum = max };
         AddRow(name, box);
         _restore.Add(() => box.Value = (get() < min || get() > max) ? min : get());
-        _store.Add(() => set((int)box.Value));
+        // Mono keeps typed text out of Value until the box validates, so OK reads what it shows.
+        _store.Add(() => set((int)(decimal.TryParse(box.Text, out decimal typed) ? Math.Max(min, Math.Min(max, typed)) : box.Value)));
     }
 }

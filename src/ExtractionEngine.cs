@@ -84,6 +84,7 @@ public class ExtractionEngine
     /// Takes up the project saved in the data file of that name: its name and path join the
     /// projects list. With open set, the program's window opens on a copy of the file and runs
     /// until it is closed; the window deletes the copy once it has read it, never the project.
+    /// A project that was never saved opens empty.
     /// </summary>
     public void LoadProject(string fileName, bool open)
     {
@@ -92,8 +93,9 @@ public class ExtractionEngine
         projects.Add(Tuple.Create(ReadSetting(Strings.ᢎᙄ, Strings.ᢾᙄ, "", 10000, dataFile), ReadSetting(Strings.ᢒᙄ, Strings.ᢔᙄ, "", 10000, dataFile), dataFile));
         if (open)
         {
-            string copy = Path.GetTempFileName();
-            File.Copy(dataFile, copy, true);
+            string copy = File.Exists(dataFile) ? Path.GetTempFileName() : "";
+            if (copy != "")
+                File.Copy(dataFile, copy, true);
             Application.Run(new BrowserForm(this, copy));
         }
     }

@@ -54,14 +54,16 @@ public class EditorTests : IDisposable
     [Fact]
     public void TheFormattingDialogKeepsItsValuesOnOkAndDropsThemOnCancel()
     {
-        Ui.Get<RichTextBox>(model, "rtbResult").Text = "a-b";
+        Ui.Get<RichTextBox>(model, "rtbResult").Text = "a-b-c";
         Formatting(DialogResult.OK, dialog =>
         {
             ((CheckBox)Field(dialog, "HasData")).Checked = true;
             Field(dialog, "Comment").Text = "-";
+            Field(dialog, "ModeIndex").Text = "3";
         });
         Assert.Equal("-", model.GetRemoveText());
-        Assert.Equal("ab" + Environment.NewLine, Ui.Get<RichTextBox>(model, "rtbResult").Text);
+        Assert.Equal(3, model.GetRemoveType());
+        Assert.Equal("a-b" + Environment.NewLine, Ui.Get<RichTextBox>(model, "rtbResult").Text);
 
         string shown = null;
         Formatting(DialogResult.Cancel, dialog => Field(dialog, "Comment").Text = "x");

@@ -162,4 +162,12 @@ public class ProjectTests : IDisposable
         Assert.DoesNotContain(": ", shown);
         Assert.StartsWith(Environment.NewLine + Environment.NewLine + "0" + Environment.NewLine + "0", shown);
     }
+
+    [Fact]
+    public void AProjectThatWasNeverSavedOpensEmpty()
+    {
+        string shown = Start(name);
+        Assert.NotNull(shown);
+        Assert.DoesNotContain(": ", shown);
+    }
 }
