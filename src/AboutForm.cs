@@ -103,7 +103,7 @@ public class AboutForm : Form
 	{
 		try
 		{
-			System.Diagnostics.Process.Start("https://cuteweb-blog.example/2023/06/introducing-cuteweb-smart-data-collector.html");
+			System.Diagnostics.Process.Start("https://cuteweb-blog.example/2023/09/activate-and-register-cuteweb.html");
 		}
 		catch (Exception)
 		{
@@ -114,7 +114,7 @@ public class AboutForm : Form
 	{
 		try
 		{
-			System.Diagnostics.Process.Start("https://cuteweb-blog.example/2023/09/activate-and-register-cuteweb.html");
+			System.Diagnostics.Process.Start("https://cuteweb-blog.example/2023/06/introducing-cuteweb-smart-data-collector.html");
 		}
 		catch (Exception)
 		{

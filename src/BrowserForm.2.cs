@@ -25,10 +25,13 @@ public partial class BrowserForm : Form, IContextMenuHandler
             else
             {
                 // Moves each selected row one step in the given direction by removing it and
-                // reinserting it. The guard above returns when nothing is selected or the first
+                // reinserting it, the last row first when moving down, so that adjacent rows keep
+                // their order. The guard above returns when nothing is selected or the first
                 // selected row is already at the edge it would move past, so with a single
                 // selection the wrap-around branches below are never reached.
-                foreach (ListViewItem lvi in grid.SelectedItems)
+                var selected = grid.SelectedItems.Cast<ListViewItem>().ToList();
+                if (direction == 1) selected.Reverse();
+                foreach (ListViewItem lvi in selected)
                 {
                     int lvIndex = lvi.Index + lastIndex;
 
@@ -456,7 +459,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         try
         {
             XpathExtractorControl model = BrowserForm.Instance.dataModel;
-            ListViewItem searchitem = grid.FindItemWithText(model.GetNameText().Trim());
+            ListViewItem searchitem = grid.Items.Cast<ListViewItem>().FirstOrDefault(row => string.Compare(row.Text, model.GetNameText().Trim(), true) == 0);
             if (searchitem == null || !grid.Items.Contains(searchitem))
             {
                 // Create a new item and set the item text.

@@ -66,6 +66,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
             catch (IOException ioEx)
             {
                 MessageBox.Show(Strings.ᢘᙄ + ioEx.Source);
+                return;
             }
             // The unstripped trimmed project name is stored as a setting, while the file names use
             // the stripped form. The saved name can therefore differ from the file name.

@@ -386,9 +386,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 setColumn(ᙵ.ᝈᙇ, read(ᙵ.ᝊᙇ, ""));
             }
             setColumn(ᙵ.ajn, read(ᙵ.ᝎᙇ, ""));
-            // Convert.ToInt32 on the empty fallback throws FormatException, so an item with no
-            // stored value for this key keeps blank cells from here on.
-            setColumn(ᙵ.ajo, GetSelectValueType(Convert.ToInt32(read(ᙵ.ajq, ""))));
+            // An item with no stored value for this key reads type 0.
+            setColumn(ᙵ.ajo, GetSelectValueType(Convert.ToInt32(read(ᙵ.ajq, "0"))));
             setColumn(ᙵ.ajs, read(ᙵ.aju, ""));
             setColumn(ᙵ.ᝀᙇ, read(ᙵ.ajx, ""));
             setColumn(ᙵ.ajz, read(ᙵ.akb, ""));

@@ -262,9 +262,9 @@ public class XpathExtractorControl : UserControl
                 // several entries.
                 foreach (string strurl in strUrls.Split('!'))
                 {
-                    // FindItemWithText skips an entry already in the list, so repeated entries in
-                    // the saved string appear once.
-                    if (SelectedListView.FindItemWithText(strurl) == null)
+                    // An entry already in the list, in any case, is skipped, so repeated entries
+                    // in the saved string appear once.
+                    if (!SelectedListView.Items.Cast<ListViewItem>().Any(item => string.Compare(item.Text, strurl, true) == 0))
                         SelectedListView.Items.Add(new ListViewItem(strurl));
                 }
             }
@@ -274,7 +274,7 @@ public class XpathExtractorControl : UserControl
             {
                 foreach (string strurl in strUrls.Split('!'))
                 {
-                    if (lvLinks.FindItemWithText(strurl) == null)
+                    if (!lvLinks.Items.Cast<ListViewItem>().Any(item => string.Compare(item.Text, strurl, true) == 0))
                         lvLinks.Items.Add(new ListViewItem(strurl));
                 }
             }
@@ -306,11 +306,9 @@ public class XpathExtractorControl : UserControl
 
             foreach (ListViewItem lvi in SelectedListView.Items)
             {
-                // Duplicates are found by substring tests on the growing string, not by exact
-                // entry match. An item that is a prefix or suffix of an entry already written next
-                // to a '!' is skipped. For example, with "a.com!b.com" already built, "b.com" is
-                // skipped but "com" is also skipped.
-                if (!strUrls.Contains("!" + lvi.Text) && !strUrls.Contains(lvi.Text + "!"))
+                // An item that equals an entry already written is skipped. For example, with
+                // "a.com!b.com" already built, "b.com" is skipped but "com" is kept.
+                if (!("!" + strUrls + "!").Contains("!" + lvi.Text + "!"))
                 {
                     if (strUrls == "") strUrls = lvi.Text;
                     else strUrls += "!" + lvi.Text;
@@ -324,7 +322,7 @@ public class XpathExtractorControl : UserControl
 
             foreach (ListViewItem lvi in lvLinks.Items)
             {
-                if (!strUrls.Contains("!" + lvi.Text) && !strUrls.Contains(lvi.Text + "!"))
+                if (!("!" + strUrls + "!").Contains("!" + lvi.Text + "!"))
                 {
                     if (strUrls == "") strUrls = lvi.Text;
                     else strUrls += "!" + lvi.Text;
@@ -754,7 +752,8 @@ public class XpathExtractorControl : UserControl
                                     flin = flin.Replace(_entryEditor.Comment, "");
                             }
                             // Both markers must be present. The suffix is searched from after the
-                            // prefix, or from the prefix start when inclusive.
+                            // prefix, or from the prefix start when inclusive, and a line with no
+                            // suffix there is left as it is.
                             if (_entryEditor.SequenceIndex == i && _entryEditor.Prefix != "" && _entryEditor.Suffix != "" && flin.Contains(_entryEditor.Prefix) && flin.Contains(_entryEditor.Suffix))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 2, flin))))
@@ -765,10 +764,13 @@ public class XpathExtractorControl : UserControl
                                     if (!_entryEditor.AliasEnabled)
                                         index0 = index0 + _entryEditor.Prefix.Count();
                                     int index1 = flin.IndexOf(_entryEditor.Suffix, index0);
-                                    if (_entryEditor.AliasEnabled)
-                                        index1 = index1 + _entryEditor.Suffix.Count();
-                                    int length = index1 - index0;
-                                    flin = flin.Remove(index0, length);
+                                    if (index1 >= 0)
+                                    {
+                                        if (_entryEditor.AliasEnabled)
+                                            index1 = index1 + _entryEditor.Suffix.Count();
+                                        int length = index1 - index0;
+                                        flin = flin.Remove(index0, length);
+                                    }
                                 }
                             }
                             // A plain replace of every RangeStart with RangeEnd. RangeEnd must be
@@ -789,9 +791,12 @@ public class XpathExtractorControl : UserControl
                                     if (!_entryEditor.StrictEnabled)
                                         index0 = index0 + _entryEditor.Source.Count();
                                     int index1 = flin.IndexOf(_entryEditor.Limit, index0);
-                                    if (_entryEditor.StrictEnabled)
-                                        index1 = index1 + _entryEditor.Limit.Count();
-                                    flin = flin.Substring(0, index0) + _entryEditor.Weight + flin.Substring(index1);
+                                    if (index1 >= 0)
+                                    {
+                                        if (_entryEditor.StrictEnabled)
+                                            index1 = index1 + _entryEditor.Limit.Count();
+                                        flin = flin.Substring(0, index0) + _entryEditor.Weight + flin.Substring(index1);
+                                    }
                                 }
                             }
                             // Passes 5 and 6 add Description to the front or Path to the end of
@@ -1324,12 +1329,12 @@ public class XpathExtractorControl : UserControl
 
     public void SetModeSelectedText(string val)
     {
-        cmbMode.SelectedText = val;
+        cmbMode.Text = val;
     }
 
     public string GetSelectedTag()
     {
-        return cmbAgent.SelectedText;
+        return cmbAgent.Text;
     }
 
     /// <summary>
@@ -2278,7 +2283,7 @@ public class XpathExtractorControl : UserControl
 
         NewPoint = lblName.Location;
         NewPoint.X = NewPoint.X + lblName.Width + 2;
-        NewPoint.Y = NewPoint.Y - 3;
+        NewPoint.Y = NewPoint.Y - 4;
         txtName.Location = NewPoint;
 
         NewPoint = lblName.Location;
@@ -2461,6 +2466,8 @@ public class XpathExtractorControl : UserControl
         {
             components.Dispose();
         }
+        if (disposing)
+            _entryEditor.Dispose();
         base.Dispose(disposing);
     }
 

@@ -378,8 +378,8 @@ using Properties = RentaLia.Properties;
             {
                 if (text == "") return "";
                 // With includeSubItems set to false and a start index of 0, only the first column
-                // is searched, and the search is from the top.
-                var item = listViewNonExtractionItems.FindItemWithText(text, false, 0);
+                // is searched, from the top, for the whole text rather than its start.
+                var item = listViewNonExtractionItems.FindItemWithText(text, false, 0, false);
                 // The cell is looked up by column Name rather than a fixed index, because column
                 // order differs from creation order.
                 if (item != null) return item.SubItems[listViewNonExtractionItems.Columns[Strings.ᡠᙃ].Index].Text;

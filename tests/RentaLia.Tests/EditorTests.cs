@@ -79,12 +79,12 @@ public class EditorTests : IDisposable
         string saved = File.Exists(file) ? File.ReadAllText(file) : null;
         try
         {
-            new ExtractionEngine().WriteSetting(Strings.ᙞᙎ, Strings.ᙙᙎ, "a.example!b.example", file);
+            new ExtractionEngine().WriteSetting(Strings.ᙞᙎ, Strings.ᙙᙎ, "a.example!b.example!c.example!example", file);
             new ExtractionEngine().WriteSetting(Strings.ᙞᙎ, Strings.ᙚᙎ, "", file);
             using (var first = Ui.Open())
             {
                 var links = Ui.Get<ListView>(Show(first), "lvLinks");
-                Assert.Equal(2, links.Items.Count);
+                Assert.Equal(4, links.Items.Count);
                 links.Items[0].Selected = true;
                 Ui.Call(Editor.Of(first), "lvLinks_DoubleClick", links, EventArgs.Empty);
             }
@@ -92,11 +92,11 @@ public class EditorTests : IDisposable
             {
                 var links = Ui.Get<ListView>(Show(second), "lvLinks");
                 var chosen = Editor.Of(second).SelectedListView;
-                Assert.Equal(new[] { "b.example" }, links.Items.Cast<ListViewItem>().Select(item => item.Text));
+                Assert.Equal(new[] { "b.example", "c.example", "example" }, links.Items.Cast<ListViewItem>().Select(item => item.Text));
                 Assert.Equal(new[] { "a.example" }, chosen.Items.Cast<ListViewItem>().Select(item => item.Text));
                 chosen.Items[0].Selected = true;
                 Ui.Call(Editor.Of(second), "btnMoveLeft_Click", null, EventArgs.Empty);
-                Assert.Equal(2, links.Items.Count);
+                Assert.Equal(4, links.Items.Count);
                 Assert.Empty(chosen.Items);
             }
         }

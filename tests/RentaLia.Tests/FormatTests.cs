@@ -35,7 +35,9 @@ public class FormatTests : IDisposable
 
     private string Format(string text)
     {
-        model.FormatResultText(text);
+        // An error box is answered, so that a fault fails the test instead of holding it.
+        using (Ui.Answer(DialogResult.OK))
+            model.FormatResultText(text);
         return Ui.Get<RichTextBox>(model, "rtbResult").Text;
     }
 
@@ -81,9 +83,9 @@ public class FormatTests : IDisposable
     public void TheRemoveBetweenPassNeedsBothMarkers()
     {
         model.SetBetweenOptions(0, "[", "]", false);
-        Assert.Equal(Lines("a[]b", "a[b"), Format("a[xy]b\na[b"));
+        Assert.Equal(Lines("a[]b", "a[b", "b]a[c"), Format("a[xy]b\na[b\nb]a[c"));
         model.SetBetweenOptions(0, "[", "]", true);
-        Assert.Equal(Lines("ab"), Format("a[xy]b"));
+        Assert.Equal(Lines("ab", "b]a[c"), Format("a[xy]b\nb]a[c"));
     }
 
     [Fact]
@@ -99,9 +101,9 @@ public class FormatTests : IDisposable
     public void TheReplaceBetweenPassReplacesTheSpan()
     {
         model.SetReplaceBetweenOptions(0, "[", "]", "Z", false);
-        Assert.Equal(Lines("a[Z]b"), Format("a[xy]b"));
+        Assert.Equal(Lines("a[Z]b", "b]a[c"), Format("a[xy]b\nb]a[c"));
         model.SetReplaceBetweenOptions(0, "[", "]", "Z", true);
-        Assert.Equal(Lines("aZb"), Format("a[xy]b"));
+        Assert.Equal(Lines("aZb", "b]a[c"), Format("a[xy]b\nb]a[c"));
         model.SetReplaceBetweenOptions(0, "[", "]", "", true);
         Assert.Equal(Lines("a[xy]b"), Format("a[xy]b"));
     }

@@ -119,6 +119,19 @@ public class ProjectTests : IDisposable
     }
 
     [Fact]
+    public void ARuleWhoseTypeIsMissingFromTheFileOpensWithItsOtherValues()
+    {
+        Ui.Get<TextBox>(form, "fileNameTextBox").Text = name;
+        Ui.Get<TextBox>(form, "pathBox").Text = "/data/out";
+        Add("text", 2);
+        Save(DialogResult.OK);
+        File.WriteAllLines(DataFile, File.ReadAllLines(DataFile).Where(line => !line.StartsWith("text" + Strings.ᥨᙄ + "=")), Encoding.Unicode);
+        ListViewItem row = Ui.Get<ListView>(form, "listViewGridColumns").Items[0];
+        row.SubItems[row.ListView.Columns[Strings.NewColumnAction].Index].Text = "0";
+        Assert.Equal(Snapshot(form), Start(name));
+    }
+
+    [Fact]
     public void AnEmptyNameIsRefusedAndNothingIsWritten()
     {
         string temp = Path.Combine(Path.GetTempPath(), Strings.ᢄᙄ);

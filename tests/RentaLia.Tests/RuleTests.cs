@@ -39,13 +39,14 @@ public class RuleTests : IDisposable
     }
 
     /// <summary>
-    /// Right-clicks the list on the row and picks the menu entry (0 up, 1 down, 2 edit, 3 edit
-    /// and rerun, 4 remove).
+    /// Right-clicks the list on the rows from row on and picks the menu entry (0 up, 1 down, 2
+    /// edit, 3 edit and rerun, 4 remove).
     /// </summary>
-    private void Menu(ListView list, int row, int entry)
+    private void Menu(ListView list, int row, int entry, int rows = 1)
     {
         list.SelectedItems.Clear();
-        list.Items[row].Selected = true;
+        for (int i = row; i < row + rows; i++)
+            list.Items[i].Selected = true;
         var menu = Ui.Get<ContextMenuStrip>(form, "contextMenu");
         Ui.RightClick(list);
         menu.Items[entry].PerformClick();
@@ -85,6 +86,19 @@ public class RuleTests : IDisposable
             Assert.Contains(Strings.DuplicateRuleMessage, answers.Texts.Single());
         }
         Assert.Single(List("listViewGridColumns").Items);
+        // Only the whole name counts: not the start of a name or of another cell.
+        Assert.True(Add("sam", 2));
+        Assert.True(Add("//div", 2));
+    }
+
+    [Fact]
+    public void EditingALinkedRuleSelectsItsParentAndNotOneWhoseNameItStarts()
+    {
+        Assert.True(Add("pa", 1));
+        Assert.True(Add("p", 1));
+        Assert.True(Add("child", 2, "p"));
+        Menu(List("listViewGridColumns"), 0, 2);
+        Assert.Equal(new System.Collections.Generic.KeyValuePair<string, string>("p", "//div[@id='p']"), Ui.Get<ComboBox>(model, "cmbFields").SelectedItem);
     }
 
     [Fact]
@@ -107,6 +121,7 @@ public class RuleTests : IDisposable
         ListViewItem row = grid.Items.Cast<ListViewItem>().Single();
         Assert.Equal("3", Editor.Cell(row, Strings.NewColumnLimit));
         Assert.Equal("x", Editor.Cell(row, Strings.NewColumnRegexText));
+        Assert.Equal("4", Editor.Cell(row, Strings.NewColumnReplaceBetweenPreference));
         Assert.Null(Ui.Get<ListViewItem>(form, "selectedItem"));
     }
 
@@ -120,7 +135,7 @@ public class RuleTests : IDisposable
     }
 
     [Fact]
-    public void MovingStopsAtTheEndsOfTheList()
+    public void MovingShiftsTheSelectedRowsAndStopsAtTheEndsOfTheList()
     {
         ListView grid = List("listViewGridColumns");
         foreach (string name in new[] { "m1", "m2", "m3" })
@@ -134,6 +149,8 @@ public class RuleTests : IDisposable
         Assert.Equal("213", order());
         Menu(grid, 2, 0);
         Assert.Equal("231", order());
+        Menu(grid, 0, 1, 2);
+        Assert.Equal("123", order());
     }
 
     [Fact]
