@@ -819,10 +819,10 @@ public class XpathExtractorControl : UserControl
                                     flin = flin.Insert(flin.IndexOf(_entryEditor.Note) + _entryEditor.Note.Count(), _entryEditor.Key);
                             }
 
-                            // Inserts Title at character position Code. Code must be a number no
-                            // larger than the line length, otherwise the exception ends all
-                            // formatting through the outer catch.
-                            if (_entryEditor.PointIndex == i && _entryEditor.Title != "" && _entryEditor.Code != "")
+                            // Inserts Title at character position Code. Code must be a number,
+                            // otherwise the exception ends all formatting through the outer catch;
+                            // a line shorter than Code is left as it is.
+                            if (_entryEditor.PointIndex == i && _entryEditor.Title != "" && _entryEditor.Code != "" && Convert.ToInt32(_entryEditor.Code) <= flin.Length)
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 8, flin))))
                                     flin = flin.Insert(Convert.ToInt32(_entryEditor.Code), _entryEditor.Title);

@@ -117,13 +117,9 @@ public class FormatTests : IDisposable
         Assert.Equal(Lines("<id:#5>", "<x>"), Format("id:5\n\nx"));
         model.SetAppendCount(3, "@", "1");
         Assert.Equal(Lines("<@id:#5>"), Format("id:5"));
-        // A position past the end of the line is reported and stops the formatting.
+        // A line shorter than the position is left as it is.
         model.SetAppendCount(3, "@", "99");
-        using (var answers = Ui.Answer(DialogResult.OK))
-        {
-            Format("id:5");
-            Assert.Single(answers.Texts);
-        }
+        Assert.Equal(Lines("<id:#5>"), Format("id:5"));
     }
 
     [Fact]
