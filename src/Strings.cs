@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class Strings
 {
-    // BrowserForm.2.cs
+    // BrowserForm.Rules.cs
     public static readonly string EditRuleScript = nameof(EditRuleScript);
     public static readonly string RemoveOptionYes = nameof(RemoveOptionYes);
     public static readonly string RemoveOptionNo = nameof(RemoveOptionNo);
@@ -50,7 +50,7 @@ public static class Strings
     public static readonly string DuplicateRuleTitle = nameof(DuplicateRuleTitle);
     public static readonly string FormActionError = nameof(FormActionError);
 
-    // BrowserForm.3.cs
+    // BrowserForm.Save.cs
     public static readonly string ᡬᙄ = nameof(ᡬᙄ);
     public static readonly string ᡮᙄ = nameof(ᡮᙄ);
     public static readonly string ᡰᙄ = nameof(ᡰᙄ);
@@ -181,7 +181,7 @@ public static class Strings
     public static readonly string ᙈᙇ = nameof(ᙈᙇ);
     public static readonly string ᙊᙇ = nameof(ᙊᙇ);
 
-    // BrowserForm.4.cs
+    // BrowserForm.Handlers.cs
     public static readonly string ᙘᙇ = nameof(ᙘᙇ);
     public static readonly string ᙎᙇ = nameof(ᙎᙇ);
     public static readonly string ᙾᙇ = nameof(ᙾᙇ);
@@ -205,7 +205,7 @@ public static class Strings
     public static readonly string akt = nameof(akt);
     public static readonly string ama = nameof(ama);
 
-    // BrowserForm.5.cs
+    // BrowserForm.Designer.cs
     public static readonly string ᥦᙇ = nameof(ᥦᙇ);
     public static readonly string ᥨᙇ = nameof(ᥨᙇ);
     public static readonly string ᥪᙇ = nameof(ᥪᙇ);
@@ -311,7 +311,7 @@ public static class Strings
     public static readonly string art = nameof(art);
     public static readonly string arv = nameof(arv);
 
-    // BrowserForm.6.cs
+    // BrowserForm.Callbacks.cs
     public static readonly string NotifyErrorCommand = nameof(NotifyErrorCommand);
     public static readonly string NotifyErrorLineBreak = nameof(NotifyErrorLineBreak);
     public static readonly string NotifyErrorCaption = nameof(NotifyErrorCaption);
@@ -403,7 +403,7 @@ public static class Strings
     public static readonly string ᠮᙋ = nameof(ᠮᙋ);
     public static readonly string ᠰᙋ = nameof(ᠰᙋ);
 
-    // RentaLia/BrowserForm.cs
+    // BrowserForm.cs
     public static readonly string iq = nameof(iq);
     public static readonly string it = nameof(it);
     public static readonly string iv = nameof(iv);

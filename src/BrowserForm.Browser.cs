@@ -39,7 +39,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     }
 
     /// <summary>
-    /// Starts the page-load handler of BrowserForm.7.cs for each change of the loading state.
+    /// Starts the page-load handler of BrowserForm.PageLoad.cs for each change of the loading state.
     /// </summary>
     private void OnLoadingStateChanged(object sender, LoadingStateChangedEventArgs e)
     {
