@@ -9,7 +9,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 {
     private partial struct LoadingStateMachine
     {
-        public int cos;
+        public int State;
 
         public BrowserForm Owner;
 
@@ -32,9 +32,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
         browser = new ChromiumWebBrowser("") { Dock = DockStyle.Fill, MenuHandler = this };
         toolStripContainer.ContentPanel.Controls.Add(browser);
         browser.JavascriptObjectRepository.Register(nameof(BrowserForm), this, true);
-        browser.AddressChanged += (sender, e) => PageUtilities.ᝤ(this, new AddressChangedClosure { Owner = this, AddressArgs = e }.SetAddressText);
-        browser.TitleChanged += (sender, e) => PageUtilities.ᝤ(this, new TitleChangedClosure { Owner = this, TitleArgs = e }.SetTitle);
-        browser.StatusMessage += (sender, e) => PageUtilities.ᝤ(this, new StatusMessageClosure { Owner = this, StatusArgs = e }.ShowStatus);
+        browser.AddressChanged += (sender, e) => PageUtilities.RunOnUiThread(this, new AddressChangedClosure { Owner = this, AddressArgs = e }.SetAddressText);
+        browser.TitleChanged += (sender, e) => PageUtilities.RunOnUiThread(this, new TitleChangedClosure { Owner = this, TitleArgs = e }.SetTitle);
+        browser.StatusMessage += (sender, e) => PageUtilities.RunOnUiThread(this, new StatusMessageClosure { Owner = this, StatusArgs = e }.ShowStatus);
         browser.LoadingStateChanged += OnLoadingStateChanged;
     }
 
@@ -43,7 +43,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// </summary>
     private void OnLoadingStateChanged(object sender, LoadingStateChangedEventArgs e)
     {
-        LoadingStateMachine machine = new LoadingStateMachine { Owner = this, args = e, cos = -1, Builder = AsyncVoidMethodBuilder.Create() };
+        LoadingStateMachine machine = new LoadingStateMachine { Owner = this, args = e, State = -1, Builder = AsyncVoidMethodBuilder.Create() };
         machine.Builder.Start(ref machine);
     }
 
@@ -165,12 +165,12 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
     private void SetBackState(bool enabled)
     {
-        PageUtilities.ᝤ(this, new BackButtonState { Owner = this, IsEnabled = enabled }.SetBackEnabled);
+        PageUtilities.RunOnUiThread(this, new BackButtonState { Owner = this, IsEnabled = enabled }.SetBackEnabled);
     }
 
     private void SetForwardState(bool enabled)
     {
-        PageUtilities.ᝤ(this, new ForwardButtonState { Owner = this, IsEnabled = enabled }.SetForwardEnabled);
+        PageUtilities.RunOnUiThread(this, new ForwardButtonState { Owner = this, IsEnabled = enabled }.SetForwardEnabled);
     }
 
     /// <summary>
@@ -216,7 +216,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     internal string QueryFocusedFrame(string xpath)
     {
         FocusedQueryClosure closure = new FocusedQueryClosure { Owner = this };
-        browser.GetFocusedFrame().EvaluateQuery(xpath).ContinueWith(closure.OnThirdTaskCompleted);
+        browser.GetFocusedFrame().EvaluateQuery(xpath).ContinueWith(closure.OnQueryTaskCompleted);
         while (IsHandleCreated && !closure.IsReady)
             Application.DoEvents();
         return closure.Text;
@@ -228,7 +228,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     internal string GetFocusedElementValue(string expression)
     {
         FocusedValueClosure closure = new FocusedValueClosure { Owner = this };
-        browser.GetFocusedFrame().ReplaceText(expression).ContinueWith(closure.OnSecondTaskCompleted);
+        browser.GetFocusedFrame().ReplaceText(expression).ContinueWith(closure.OnValueTaskCompleted);
         while (IsHandleCreated && !closure.IsResultReady)
             Application.DoEvents();
         return closure.ResultText;

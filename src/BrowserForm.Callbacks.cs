@@ -524,7 +524,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         internal void OnTextTaskCompleted(Task<string> task)
         {
             StringTaskCallback arg = new StringTaskCallback();
-            arg.Parent2 = this;
+            arg.Closure = this;
             arg.SourceTask = task;
             Owner.BeginInvoke(new Action(arg.StoreResult));
         }
@@ -534,7 +534,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         public Task<string> SourceTask;
 
-        public FocusedScriptClosure Parent2;
+        public FocusedScriptClosure Closure;
 
         /// <summary>
         /// A faulted script yields an empty string instead of an exception, so readers cannot tell
@@ -545,15 +545,15 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             if (SourceTask.Exception == null)
             {
-                Parent2.TextResult = SourceTask.Result;
+                Closure.TextResult = SourceTask.Result;
             }
             else
             {
-                Parent2.TextResult = "";
+                Closure.TextResult = "";
             }
             // The task is disposed here because no other code reads it after this point.
             SourceTask.Dispose();
-            Parent2.IsTextReady = true;
+            Closure.IsTextReady = true;
         }
     }
 
@@ -565,37 +565,37 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         public bool IsResultReady;
 
-        internal void OnSecondTaskCompleted(Task<string> task)
+        internal void OnValueTaskCompleted(Task<string> task)
         {
-            SecondTextTaskCallback arg = new SecondTextTaskCallback();
-            arg.Parent3 = this;
+            FocusedValueCallback arg = new FocusedValueCallback();
+            arg.Closure = this;
             arg.SourceTask = task;
-            Owner.BeginInvoke(new Action(arg.StoreSecondResult));
+            Owner.BeginInvoke(new Action(arg.StoreValue));
         }
     }
 
-    private sealed class SecondTextTaskCallback
+    private sealed class FocusedValueCallback
     {
         public Task<string> SourceTask;
 
-        public FocusedValueClosure Parent3;
+        public FocusedValueClosure Closure;
 
         /// <summary>
         /// Same contract as StoreResult: an empty string on failure, with the ready flag set after
         /// the value.
         /// </summary>
-        internal void StoreSecondResult()
+        internal void StoreValue()
         {
             if (SourceTask.Exception == null)
             {
-                Parent3.ResultText = SourceTask.Result;
+                Closure.ResultText = SourceTask.Result;
             }
             else
             {
-                Parent3.ResultText = "";
+                Closure.ResultText = "";
             }
             SourceTask.Dispose();
-            Parent3.IsResultReady = true;
+            Closure.IsResultReady = true;
         }
     }
 
@@ -607,36 +607,36 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         public bool IsReady;
 
-        internal void OnThirdTaskCompleted(Task<string> task)
+        internal void OnQueryTaskCompleted(Task<string> task)
         {
-            ThirdTextTaskCallback arg = new ThirdTextTaskCallback();
-            arg.Parent4 = this;
+            FocusedQueryCallback arg = new FocusedQueryCallback();
+            arg.Closure = this;
             arg.SourceTask = task;
-            Owner.BeginInvoke(new Action(arg.StoreThirdResult));
+            Owner.BeginInvoke(new Action(arg.StoreQueryResult));
         }
     }
 
-    private sealed class ThirdTextTaskCallback
+    private sealed class FocusedQueryCallback
     {
         public Task<string> SourceTask;
 
-        public FocusedQueryClosure Parent4;
+        public FocusedQueryClosure Closure;
 
         /// <summary>
         /// Same contract: an empty string on failure, with the ready flag set after the text.
         /// </summary>
-        internal void StoreThirdResult()
+        internal void StoreQueryResult()
         {
             if (SourceTask.Exception == null)
             {
-                Parent4.Text = SourceTask.Result;
+                Closure.Text = SourceTask.Result;
             }
             else
             {
-                Parent4.Text = "";
+                Closure.Text = "";
             }
             SourceTask.Dispose();
-            Parent4.IsReady = true;
+            Closure.IsReady = true;
         }
     }
 
@@ -651,7 +651,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         internal void OnBoolTaskCompleted(Task<bool> task)
         {
             BoolTaskCallback arg = new BoolTaskCallback();
-            arg.Parent5 = this;
+            arg.Waiter = this;
             arg.SourceTask = task;
             Owner.BeginInvoke(new Action(arg.StoreBoolResult));
         }
@@ -661,7 +661,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         public Task<bool> SourceTask;
 
-        public BoolTaskWaiter Parent5;
+        public BoolTaskWaiter Waiter;
 
         /// <summary>
         /// A faulted task counts as false, so false can mean either a real false or a failure.
@@ -671,14 +671,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             if (SourceTask.Exception == null)
             {
-                Parent5.Value = SourceTask.Result;
+                Waiter.Value = SourceTask.Result;
             }
             else
             {
-                Parent5.Value = false;
+                Waiter.Value = false;
             }
             SourceTask.Dispose();
-            Parent5.IsReady = true;
+            Waiter.IsReady = true;
         }
     }
 
@@ -695,7 +695,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         internal void OnFrameTaskCompleted(Task<bool> task)
         {
             FrameTaskCallback arg = new FrameTaskCallback();
-            arg.Parent6 = this;
+            arg.Waiter = this;
             arg.SourceTask = task;
             Owner.BeginInvoke(new Action(arg.StoreFrameResult));
         }
@@ -721,7 +721,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         public Task<bool> SourceTask;
 
-        public FrameNavigationHandler Parent6;
+        public FrameNavigationHandler Waiter;
 
         /// <summary>
         /// Same contract as the bool callback: false on failure, with the ready flag set after the
@@ -731,14 +731,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             if (SourceTask.Exception == null)
             {
-                Parent6.Value = SourceTask.Result;
+                Waiter.Value = SourceTask.Result;
             }
             else
             {
-                Parent6.Value = false;
+                Waiter.Value = false;
             }
             SourceTask.Dispose();
-            Parent6.IsReady = true;
+            Waiter.IsReady = true;
         }
     }
 
@@ -753,7 +753,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         internal void OnResultTaskCompleted(Task<bool> task)
         {
             ResultTaskCallback arg = new ResultTaskCallback();
-            arg.Parent7 = this;
+            arg.Waiter = this;
             arg.SourceTask = task;
             Owner.BeginInvoke(new Action(arg.StoreResultFlag));
         }
@@ -763,7 +763,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         public Task<bool> SourceTask;
 
-        public ResultTaskWaiter Parent7;
+        public ResultTaskWaiter Waiter;
 
         /// <summary>
         /// Same contract: false on failure, with IsReady set after Value.
@@ -772,14 +772,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             if (SourceTask.Exception == null)
             {
-                Parent7.Value = SourceTask.Result;
+                Waiter.Value = SourceTask.Result;
             }
             else
             {
-                Parent7.Value = false;
+                Waiter.Value = false;
             }
             SourceTask.Dispose();
-            Parent7.IsReady = true;
+            Waiter.IsReady = true;
         }
     }
 

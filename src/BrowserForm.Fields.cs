@@ -33,7 +33,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private Rectangle RestoreHandleRect;
     private Rectangle RightHandleRect;
     private XpathExtractorControl dataModel;
-    private List<Tuple<string, string, string>> accountList;
+    private List<Tuple<string, string, string>> projects;
     //Variables for form controls\\
     private IContainer components;
     private SplitContainer mainSplit;

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using CefSharp;
 using System.Diagnostics;
 using RentaLia.Properties;
-using ᙵ = Strings;
 
 
 public partial class BrowserForm : Form, IContextMenuHandler
@@ -15,11 +14,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         if (this.actionComboBox.SelectedIndex == 1)
         {
-            return ᙵ.ᙘᙇ;
+            return Strings.ᙘᙇ;
         }
         if (this.actionComboBox.SelectedIndex == 2)
         {
-            return ᙵ.ᙎᙇ;
+            return Strings.ᙎᙇ;
         }
         return "";
     }
@@ -88,7 +87,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
         catch (Exception exc)
         {
-            MessageBox.Show(ᙵ.ᙾᙇ + exc.Message);
+            MessageBox.Show(Strings.ᙾᙇ + exc.Message);
         }
     }
     private void SplitterHandleMouseDown(object sender, MouseEventArgs e)
@@ -123,7 +122,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
         catch (Exception exc)
         {
-            MessageBox.Show(ᙵ.ᙒᙇ + exc.Message);
+            MessageBox.Show(Strings.ᙒᙇ + exc.Message);
         }
     }
     private void OpenOutputFile(object sender, EventArgs e)
@@ -131,29 +130,29 @@ public partial class BrowserForm : Form, IContextMenuHandler
         try
         {
             Regex regex;
-            regex = new Regex(ᙵ.ᙔᙇ);
+            regex = new Regex(Strings.ᙔᙇ);
             string outputPath;
             // The regex strips characters from the typed name before the extension is added, so
             // the opened path can differ from the raw text.
-            outputPath = GetCommonDataFilePath(regex.Replace(this.fileNameTextBox.Text.Trim(), "") + ᙵ.ᙖᙇ);
+            outputPath = GetCommonDataFilePath(regex.Replace(this.fileNameTextBox.Text.Trim(), "") + Strings.ᙖᙇ);
             if (System.IO.File.Exists(outputPath))
             {
                 Process process;
                 process = new Process
                 {
-                    StartInfo = { FileName = ᙵ.ᙀᙇ, Arguments = ᙵ.ᙚᙇ + outputPath + ᙵ.ᙙᙇ },
+                    StartInfo = { FileName = Strings.ᙀᙇ, Arguments = Strings.ᙚᙇ + outputPath + Strings.ᙙᙇ },
                     EnableRaisingEvents = true
                 };
                 process.Start();
             }
             else
             {
-                MessageBox.Show(ᙵ.ᙞᙇ);
+                MessageBox.Show(Strings.ᙞᙇ);
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(ᙵ.ᙠᙇ + ex.Message);
+            MessageBox.Show(Strings.ᙠᙇ + ex.Message);
         }
     }
     private void DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
@@ -163,7 +162,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
             using (StringFormat stringFormat = new StringFormat())
             {
                 stringFormat.Alignment = StringAlignment.Center;
-                using (Font font = new Font(ᙵ.ᙢᙇ, 9f, System.Drawing.FontStyle.Bold))
+                using (Font font = new Font(Strings.ᙢᙇ, 9f, System.Drawing.FontStyle.Bold))
                 {
                     e.Graphics.FillRectangle(Brushes.Pink, e.Bounds);
                     e.Graphics.DrawString(e.Header.Text, font, Brushes.Black, e.Bounds, stringFormat);
@@ -179,7 +178,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         try
         {
             // Answering No cancels the close; any other result lets the form close.
-            e.Cancel = MessageBox.Show(ᙵ.ᙤᙇ, ᙵ.ᙦᙇ, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No;
+            e.Cancel = MessageBox.Show(Strings.ᙤᙇ, Strings.ᙦᙇ, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No;
         }
         catch (Exception ex)
         {
@@ -208,7 +207,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
         catch (Exception ex)
         {
-            MessageBox.Show(ᙵ.ᙨᙇ + ex.StackTrace + ᙵ.ᙪᙇ + ex.Source);
+            MessageBox.Show(Strings.ᙨᙇ + ex.StackTrace + Strings.ᙪᙇ + ex.Source);
         }
     }
     private void BringInputsToFront(Control.ControlCollection controls)
@@ -371,77 +370,77 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 listViewItem.SubItems[listView.Columns[column].Index].Text = value;
             };
 
-            setColumn(ᙵ.ᙬᙇ, name);
-            setColumn(ᙵ.ajl, read("", ""));
+            setColumn(Strings.ᙬᙇ, name);
+            setColumn(Strings.ajl, read("", ""));
             // Only a stored value of exactly "1" registers the field in the data model; any other
             // value, including an empty one, skips it.
-            if (read(ᙵ.ᙰᙇ, "") == "1")
+            if (read(Strings.ᙰᙇ, "") == "1")
             {
                 Instance.dataModel.AddFieldItem(key, read("", ""));
             }
-            setColumn(ᙵ.ᙲᙇ, read(ᙵ.ᝂᙇ, ""));
-            setColumn(ᙵ.ᝄᙇ, read(ᙵ.ᝆᙇ, ""));
+            setColumn(Strings.ᙲᙇ, read(Strings.ᝂᙇ, ""));
+            setColumn(Strings.ᝄᙇ, read(Strings.ᝆᙇ, ""));
             if (listView == this.listViewGridColumns)
             {
-                setColumn(ᙵ.ᝈᙇ, read(ᙵ.ᝊᙇ, ""));
+                setColumn(Strings.ᝈᙇ, read(Strings.ᝊᙇ, ""));
             }
-            setColumn(ᙵ.ajn, read(ᙵ.ᝎᙇ, ""));
+            setColumn(Strings.ajn, read(Strings.ᝎᙇ, ""));
             // An item with no stored value for this key reads type 0.
-            setColumn(ᙵ.ajo, GetSelectValueType(Convert.ToInt32(read(ᙵ.ajq, "0"))));
-            setColumn(ᙵ.ajs, read(ᙵ.aju, ""));
-            setColumn(ᙵ.ᝀᙇ, read(ᙵ.ajx, ""));
-            setColumn(ᙵ.ajz, read(ᙵ.akb, ""));
-            setColumn(ᙵ.ᝠᙇ, read(ᙵ.ᝢᙇ, ""));
-            setColumn(ᙵ.ᝤᙇ, read(ᙵ.ᝦᙇ, ""));
-            setColumn(ᙵ.ᝨᙇ, read(ᙵ.ᝪᙇ, ""));
-            setColumn(ᙵ.ᝬᙇ, read(ᙵ.ᝮᙇ, ""));
-            setColumn(ᙵ.ᝰᙇ, read(ᙵ.akf, ""));
-            setColumn(ᙵ.គᙇ, read(ᙵ.ងᙇ, ""));
-            setColumn(ᙵ.ឆᙇ, read(ᙵ.ឈᙇ, ᙵ.ដᙇ));
-            setColumn(ᙵ.មᙇ, read(ᙵ.ណᙇ, ᙵ.akg));
-            setColumn(ᙵ.ធᙇ, read(ᙵ.បᙇ, ""));
-            setColumn(ᙵ.ពᙇ, read(ᙵ.កᙇ, ᙵ.រᙇ));
+            setColumn(Strings.ajo, GetSelectValueType(Convert.ToInt32(read(Strings.ajq, "0"))));
+            setColumn(Strings.ajs, read(Strings.aju, ""));
+            setColumn(Strings.ᝀᙇ, read(Strings.ajx, ""));
+            setColumn(Strings.ajz, read(Strings.akb, ""));
+            setColumn(Strings.ᝠᙇ, read(Strings.ᝢᙇ, ""));
+            setColumn(Strings.ᝤᙇ, read(Strings.ᝦᙇ, ""));
+            setColumn(Strings.ᝨᙇ, read(Strings.ᝪᙇ, ""));
+            setColumn(Strings.ᝬᙇ, read(Strings.ᝮᙇ, ""));
+            setColumn(Strings.ᝰᙇ, read(Strings.akf, ""));
+            setColumn(Strings.គᙇ, read(Strings.ងᙇ, ""));
+            setColumn(Strings.ឆᙇ, read(Strings.ឈᙇ, Strings.ដᙇ));
+            setColumn(Strings.មᙇ, read(Strings.ណᙇ, Strings.akg));
+            setColumn(Strings.ធᙇ, read(Strings.បᙇ, ""));
+            setColumn(Strings.ពᙇ, read(Strings.កᙇ, Strings.រᙇ));
             // When the stored value lacks this marker, the detail columns below stay blank instead
             // of being read.
-            if (read(ᙵ.យᙇ, ᙵ.ឞᙇ).Contains(ᙵ.ហᙇ))
+            if (read(Strings.យᙇ, Strings.ឞᙇ).Contains(Strings.ហᙇ))
             {
-                setColumn(ᙵ.អᙇ, read(ᙵ.ឤᙇ, "0"));
-                setColumn(ᙵ.ឦᙇ, read(ᙵ.ឨᙇ, ""));
-                setColumn(ᙵ.ឪᙇ, read(ᙵ.ឬᙇ, "0"));
-                setColumn(ᙵ.ឮᙇ, read(ᙵ.ឰᙇ, "1"));
-                setColumn(ᙵ.ឲᙇ, read(ᙵ.akj, ""));
-                setColumn(ᙵ.akl, read(ᙵ.akn, ""));
-                setColumn(ᙵ.akp, read(ᙵ.akr, ᙵ.akt));
-                setColumn(ᙵ.akv, read(ᙵ.akx, "2"));
-                setColumn(ᙵ.akz, read(ᙵ.alb, ""));
-                setColumn(ᙵ.alc, read(ᙵ.ale, ""));
-                setColumn(ᙵ.alg, read(ᙵ.ali, "3"));
-                setColumn(ᙵ.alk, read(ᙵ.alm, ""));
-                setColumn(ᙵ.alo, read(ᙵ.alq, ""));
-                setColumn(ᙵ.als, read(ᙵ.alu, ""));
-                setColumn(ᙵ.alw, read(ᙵ.aly, ᙵ.ama));
-                setColumn(ᙵ.amc, read(ᙵ.amd, "4"));
-                setColumn(ᙵ.amf, read(ᙵ.amh, ""));
-                setColumn(ᙵ.amj, read(ᙵ.aml, "5"));
-                setColumn(ᙵ.amn, read(ᙵ.amp, ""));
-                setColumn(ᙵ.amr, read(ᙵ.ᠾᙇ, "6"));
-                setColumn(ᙵ.amu, read(ᙵ.amw, ""));
-                setColumn(ᙵ.amy, read(ᙵ.amz, ""));
-                setColumn(ᙵ.anb, read(ᙵ.ane, "7"));
-                setColumn(ᙵ.ang, read(ᙵ.ᠠᙇ, ""));
-                setColumn(ᙵ.ᠢᙇ, read(ᙵ.ᠤᙇ, ""));
+                setColumn(Strings.អᙇ, read(Strings.ឤᙇ, "0"));
+                setColumn(Strings.ឦᙇ, read(Strings.ឨᙇ, ""));
+                setColumn(Strings.ឪᙇ, read(Strings.ឬᙇ, "0"));
+                setColumn(Strings.ឮᙇ, read(Strings.ឰᙇ, "1"));
+                setColumn(Strings.ឲᙇ, read(Strings.akj, ""));
+                setColumn(Strings.akl, read(Strings.akn, ""));
+                setColumn(Strings.akp, read(Strings.akr, Strings.akt));
+                setColumn(Strings.akv, read(Strings.akx, "2"));
+                setColumn(Strings.akz, read(Strings.alb, ""));
+                setColumn(Strings.alc, read(Strings.ale, ""));
+                setColumn(Strings.alg, read(Strings.ali, "3"));
+                setColumn(Strings.alk, read(Strings.alm, ""));
+                setColumn(Strings.alo, read(Strings.alq, ""));
+                setColumn(Strings.als, read(Strings.alu, ""));
+                setColumn(Strings.alw, read(Strings.aly, Strings.ama));
+                setColumn(Strings.amc, read(Strings.amd, "4"));
+                setColumn(Strings.amf, read(Strings.amh, ""));
+                setColumn(Strings.amj, read(Strings.aml, "5"));
+                setColumn(Strings.amn, read(Strings.amp, ""));
+                setColumn(Strings.amr, read(Strings.ᠾᙇ, "6"));
+                setColumn(Strings.amu, read(Strings.amw, ""));
+                setColumn(Strings.amy, read(Strings.amz, ""));
+                setColumn(Strings.anb, read(Strings.ane, "7"));
+                setColumn(Strings.ang, read(Strings.ᠠᙇ, ""));
+                setColumn(Strings.ᠢᙇ, read(Strings.ᠤᙇ, ""));
                 if (listView == this.listViewNonExtractionItems)
                 {
                     // These columns are read only for this list view and only for the listed
                     // sections; otherwise they are set to an empty string.
-                    setColumn(ᙵ.ᠦᙇ, section == ᙵ.ᠨᙇ || section == ᙵ.ᠪᙇ ? read(ᙵ.ᠬᙇ, "") : "");
+                    setColumn(Strings.ᠦᙇ, section == Strings.ᠨᙇ || section == Strings.ᠪᙇ ? read(Strings.ᠬᙇ, "") : "");
                 }
                 if (listView == this.listViewNextPageItems)
                 {
-                    setColumn(ᙵ.ᠮᙇ, section == ᙵ.ᠰᙇ ? read(ᙵ.ᠲᙇ, "") : "");
+                    setColumn(Strings.ᠮᙇ, section == Strings.ᠰᙇ ? read(Strings.ᠲᙇ, "") : "");
                 }
-                setColumn(ᙵ.ᡂᙇ, read(ᙵ.ᡄᙇ, ""));
-                setColumn(ᙵ.ᡆᙇ, read(ᙵ.ᡈᙇ, ""));
+                setColumn(Strings.ᡂᙇ, read(Strings.ᡄᙇ, ""));
+                setColumn(Strings.ᡆᙇ, read(Strings.ᡈᙇ, ""));
             }
             else
             {
@@ -449,9 +448,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // row was created with empty subitems and other columns follow.
                 string[] emptyColumns =
                 {
-                    ᙵ.ᡊᙇ, ᙵ.ᡘᙇ, ᙵ.ᡎᙇ, ᙵ.anh, ᙵ.ᡒᙇ, ᙵ.ᡔᙇ, ᙵ.ᡖᙇ, ᙵ.ᡀᙇ, ᙵ.ᡚᙇ, ᙵ.ᡙᙇ,
-                    ᙵ.ᡞᙇ, ᙵ.ᡠᙇ, ᙵ.ᡢᙇ, ᙵ.ᡤᙇ, ᙵ.ᡦᙇ, ᙵ.ᡨᙇ, ᙵ.ᡪᙇ, ᙵ.ᡬᙇ, ᙵ.ᡮᙇ, ᙵ.ᡰᙇ,
-                    ᙵ.ᡲᙇ, ᙵ.ᢂᙇ, ᙵ.ᢄᙇ, ᙵ.anj, ᙵ.ᢈᙇ
+                    Strings.ᡊᙇ, Strings.ᡘᙇ, Strings.ᡎᙇ, Strings.anh, Strings.ᡒᙇ, Strings.ᡔᙇ, Strings.ᡖᙇ, Strings.ᡀᙇ, Strings.ᡚᙇ, Strings.ᡙᙇ,
+                    Strings.ᡞᙇ, Strings.ᡠᙇ, Strings.ᡢᙇ, Strings.ᡤᙇ, Strings.ᡦᙇ, Strings.ᡨᙇ, Strings.ᡪᙇ, Strings.ᡬᙇ, Strings.ᡮᙇ, Strings.ᡰᙇ,
+                    Strings.ᡲᙇ, Strings.ᢂᙇ, Strings.ᢄᙇ, Strings.anj, Strings.ᢈᙇ
                 };
                 foreach (string column in emptyColumns)
                 {
@@ -459,14 +458,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 }
                 if (listView == this.listViewNonExtractionItems)
                 {
-                    setColumn(ᙵ.ᢊᙇ, section == ᙵ.ᢘᙇ || section == ᙵ.ᢎᙇ ? read(ᙵ.ᢾᙇ, "") : "");
+                    setColumn(Strings.ᢊᙇ, section == Strings.ᢘᙇ || section == Strings.ᢎᙇ ? read(Strings.ᢾᙇ, "") : "");
                 }
                 if (listView == this.listViewNextPageItems)
                 {
-                    setColumn(ᙵ.ᢒᙇ, section == ᙵ.ᢔᙇ ? read(ᙵ.ᢖᙇ, "") : "");
+                    setColumn(Strings.ᢒᙇ, section == Strings.ᢔᙇ ? read(Strings.ᢖᙇ, "") : "");
                 }
-                setColumn(ᙵ.ᢀᙇ, "");
-                setColumn(ᙵ.ᢚᙇ, "");
+                setColumn(Strings.ᢀᙇ, "");
+                setColumn(Strings.ᢚᙇ, "");
             }
         }
         catch { }

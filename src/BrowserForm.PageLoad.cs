@@ -22,11 +22,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
 		/// </summary>
 		void IAsyncStateMachine.MoveNext()
 		{
-			int num = cos;
+			int state = State;
 			BrowserForm owner = Owner;
 			try
 			{
-				if (num != 0)
+				if (state != 0)
 				{
 					context = new LoadingStateHandler();
 					context.Owner = Owner;
@@ -34,7 +34,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 				}
 				try
 				{
-					bool resuming = num == 0;
+					bool resuming = state == 0;
 					if (!resuming)
 					{
 						owner.SetBackState(context.LoadArgs.CanGoBack);
@@ -44,7 +44,6 @@ public partial class BrowserForm : Form, IContextMenuHandler
 					// IsLoading check because it already passed it.
 					if (resuming || !context.LoadArgs.IsLoading)
 					{
-						string result;
 						TaskAwaiter<string> awaiter;
 						if (!resuming)
 						{
@@ -53,8 +52,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 							{
 								// State is set to 0 before suspending so the next MoveNext takes
 								// the resume branch instead of rebuilding the context.
-								int num2 = (cos = 0);
-								num = num2;
+								state = State = 0;
 								sourceAwaiter = awaiter;
 								Builder.AwaitUnsafeOnCompleted(ref awaiter, ref this);
 								return;
@@ -66,16 +64,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
 							// Clearing the stored awaiter drops its reference to the finished
 							// task.
 							sourceAwaiter = default(TaskAwaiter<string>);
-							int num2 = (cos = -1);
-							num = num2;
+							state = State = -1;
 						}
-						result = awaiter.GetResult();
-						owner.currentUrl = result;
+						owner.pageSource = awaiter.GetResult();
 					}
 					// The inner catch swallows any failure here, so the load handler still
 					// completes normally.
 					owner.AccessPageLoaded(!context.LoadArgs.CanReload, false);
-					PageUtilities.ᝤ(owner, context.SetReloadEnabled);
+					PageUtilities.RunOnUiThread(owner, context.SetReloadEnabled);
 				}
 				catch
 				{
@@ -83,12 +79,12 @@ public partial class BrowserForm : Form, IContextMenuHandler
 			}
 			catch (Exception exception)
 			{
-				cos = -2;
+				State = -2;
 				context = null;
 				Builder.SetException(exception);
 				return;
 			}
-			cos = -2;
+			State = -2;
 			context = null;
 			Builder.SetResult();
 		}

@@ -14,7 +14,7 @@ using Properties = RentaLia.Properties;
     public partial class BrowserForm : Form, IContextMenuHandler
     {
         private readonly object syncLock = new object();
-        private string currentUrl = "";
+        private string pageSource = "";
         private HtmlDocument htmlDocument = new HtmlDocument();
         private string configPath = "";
         private string searchText = "";
@@ -34,7 +34,7 @@ using Properties = RentaLia.Properties;
                 InitializeComponent();
                 // This runs before InitializeBrowser and before the parent is stored, so p must
                 // already be usable while the form is still being built.
-                accountList = p.crr();
+                projects = p.GetProjects();
                 HelpRequested += OnHelpRequested;
                 configPath = projectName;
                 injectThread = null;

@@ -16,7 +16,7 @@ public class ExtractionEngine
     /// </summary>
     private readonly List<Tuple<string, string, string>> projects = new List<Tuple<string, string, string>>();
 
-    public List<Tuple<string, string, string>> crr()
+    public List<Tuple<string, string, string>> GetProjects()
     {
         return projects;
     }

@@ -66,14 +66,14 @@ public class BrowserTests : IDisposable
         string first = Page("first", "First");
         Item("addressBox").Text = first;
         ((ToolStripButton)Item("goButton")).PerformClick();
-        Assert.Equal(File.ReadAllText(first), Ui.Get<string>(form, "currentUrl"));
+        Assert.Equal(File.ReadAllText(first), Ui.Get<string>(form, "pageSource"));
         File.AppendAllText(first, "changed");
         ((ToolStripButton)Item("clearButton")).PerformClick();
-        Assert.EndsWith("changed", Ui.Get<string>(form, "currentUrl"));
+        Assert.EndsWith("changed", Ui.Get<string>(form, "pageSource"));
 
         Item("addressBox").Text = Path.Combine(folder, "missing.html");
         ((ToolStripButton)Item("goButton")).PerformClick();
-        Assert.Equal("", Ui.Get<string>(form, "currentUrl"));
+        Assert.Equal("", Ui.Get<string>(form, "pageSource"));
         Assert.Contains("missing.html", Ui.Get<Label>(form, "statusLabel").Text);
     }
 

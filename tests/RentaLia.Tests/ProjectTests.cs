@@ -105,7 +105,7 @@ public class ProjectTests : IDisposable
         Save(DialogResult.OK);
         byte[] saved = File.ReadAllBytes(DataFile);
         Assert.Equal(new byte[] { 0xFF, 0xFE }, saved.Take(2));
-        Assert.Equal(name, engine.crr().Single().Item1);
+        Assert.Equal(name, engine.GetProjects().Single().Item1);
 
         // The filter flag is kept for the two types whose editor shows it, 8 and 11, only
         // (SaveButton_Click); the other non-extraction rows come back without it.
