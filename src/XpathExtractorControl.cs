@@ -516,90 +516,89 @@ public class XpathExtractorControl : UserControl
     {
         try
         {
-            string hText = "";
-            foreach (var item in (txtRegex.Text.Trim().Split('\n')))
-                if (!string.IsNullOrEmpty(item.Trim()))
+            string joinedMatches = "";
+            foreach (var pattern in (txtRegex.Text.Trim().Split('\n')))
+                if (!string.IsNullOrEmpty(pattern.Trim()))
                 {
-                    MatchCollection m1 = Regex.Matches(str, item.Trim(), RegexOptions.IgnoreCase);
-                    if (m1 != null)
-                        foreach (Match m in m1)
-                            if (!string.IsNullOrEmpty(m.Value.ToString()))
-                                hText += (hText == "") ? m.Value.ToString().Trim() : (" " + m.Value.ToString().Trim());
+                    MatchCollection matches = Regex.Matches(str, pattern.Trim(), RegexOptions.IgnoreCase);
+                    if (matches != null)
+                        foreach (Match m in matches)
+                            if (!string.IsNullOrEmpty(m.Value))
+                                joinedMatches += (joinedMatches == "") ? m.Value.Trim() : (" " + m.Value.Trim());
                 }
-            if (!string.IsNullOrEmpty(hText)) return hText;
+            if (!string.IsNullOrEmpty(joinedMatches)) return joinedMatches;
         }
         catch { }
         return str;
     }
 
     /// <summary>
-    /// Decides whether formatting pass 'formator' (1 to 8) may touch dataString. A condition with
+    /// Decides whether formatting pass 'passNumber' (1 to 8) may touch dataString. A condition with
     /// Formatter 0 counts for every pass. With no condition for this pass the result is true.
     /// Otherwise, when ExportEnabled is false, one satisfied condition is enough. When
     /// ExportEnabled is true, every applicable condition must be satisfied.
     /// </summary>
-    private bool IsFormattingApplicable(List<FormatCondition> CondList, int formator, string dataString)
+    private bool IsFormattingApplicable(List<FormatCondition> CondList, int passNumber, string dataString)
     {
-        bool result = true;
-        int numberOfDefinedCounds = 0;
+        int satisfiedCount = 0;
         int numberOfApplicable = 0;
-        bool formatingDefined = false;
+        bool hasApplicable = false;
         // MatchKind: 0 is starts-with, 1 is ends-with, 2 is contains. Negation 1 inverts the test.
         // IgnoreCase 1 compares in lower case. Any other values never count as satisfied.
         foreach (var cond in CondList)
-            if ((cond.Formatter == formator || cond.Formatter == 0))
+            if ((cond.Formatter == passNumber || cond.Formatter == 0))
             {
                 numberOfApplicable++;
-                formatingDefined = true;
+                hasApplicable = true;
                 if (cond.Negation == 0)
                 {
                     if (cond.MatchKind == 0 && cond.IgnoreCase == 1 && dataString.ToLower().StartsWith(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 0 && cond.IgnoreCase == 0 && dataString.StartsWith(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 1 && cond.IgnoreCase == 1 && dataString.ToLower().EndsWith(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 1 && cond.IgnoreCase == 0 && dataString.EndsWith(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 2 && cond.IgnoreCase == 1 && dataString.ToLower().Contains(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 2 && cond.IgnoreCase == 0 && dataString.Contains(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                 }
                 else
                 if (cond.Negation == 1)
                 {
                     if (cond.MatchKind == 0 && cond.IgnoreCase == 1 && !dataString.ToLower().StartsWith(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 0 && cond.IgnoreCase == 0 && !dataString.StartsWith(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 1 && cond.IgnoreCase == 1 && !dataString.ToLower().EndsWith(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 1 && cond.IgnoreCase == 0 && !dataString.EndsWith(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 2 && cond.IgnoreCase == 1 && !dataString.ToLower().Contains(cond.Pattern.ToLower()))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                     else
                     if (cond.MatchKind == 2 && cond.IgnoreCase == 0 && !dataString.Contains(cond.Pattern))
-                        numberOfDefinedCounds += 1;
+                        satisfiedCount += 1;
                 }
             // This early exit sits inside the loop, so in "any" mode the first satisfied condition
             // ends the scan.
-            if ((formatingDefined) && numberOfDefinedCounds > 0 && !_entryEditor.ExportEnabled)
+            if ((hasApplicable) && satisfiedCount > 0 && !_entryEditor.ExportEnabled)
                 return true;
         }
-        if (_entryEditor.ExportEnabled && formatingDefined && numberOfDefinedCounds == numberOfApplicable) return true;
-        if (formatingDefined) return false;
-        return result;
+        if (_entryEditor.ExportEnabled && hasApplicable && satisfiedCount == numberOfApplicable) return true;
+        if (hasApplicable) return false;
+        return true;
 
     }
 
@@ -636,7 +635,7 @@ public class XpathExtractorControl : UserControl
             // for an int, and the outer catch reports it.
             if ((txtLimit.Text.Trim().Length > 0) && (int.Parse(txtLimit.Text.Trim()) > 0))
             {
-                int numberRecord = int.Parse(txtLimit.Text.Trim());
+                int maxLines = int.Parse(txtLimit.Text.Trim());
                 int count = 0;
 
                 // Example: with the limit set to 2 and the lines "a", blank, "b", "c", only "a"
@@ -650,7 +649,7 @@ public class XpathExtractorControl : UserControl
                     {
                         try
                         {
-                            if (count < numberRecord)
+                            if (count < maxLines)
                             {
                                 count++;
                                 textData += (textData == "") ? line : (Environment.NewLine + line);
@@ -685,18 +684,18 @@ public class XpathExtractorControl : UserControl
 
             // The regex filter only runs when both the patterns and the text are non-blank.
             // Otherwise only the separator replacement is done.
-            var uText = (!string.IsNullOrEmpty(txtRegex.Text.Trim()) && !string.IsNullOrEmpty(textData.Trim())) ? ApplyRegexFilter(textData.Trim().Replace(Strings.byj, Environment.NewLine)) : textData.Replace(Strings.byh, Environment.NewLine);
+            var filteredText = (!string.IsNullOrEmpty(txtRegex.Text.Trim()) && !string.IsNullOrEmpty(textData.Trim())) ? ApplyRegexFilter(textData.Trim().Replace(Strings.byj, Environment.NewLine)) : textData.Replace(Strings.byh, Environment.NewLine);
 
             // Formatting is applied only when the editor holds data. Otherwise the filtered text
             // is shown as it is.
-            if (_entryEditor.HasData && !string.IsNullOrEmpty(uText))
+            if (_entryEditor.HasData && !string.IsNullOrEmpty(filteredText))
             {
-                var lines = uText.Split('\n');
-                string flines = "";
+                var lines = filteredText.Split('\n');
+                string formattedText = "";
                 foreach (var line in lines)
                     if (!string.IsNullOrEmpty(line.Trim()))
                     {
-                        var flin = line.Trim();
+                        var formattedLine = line.Trim();
                         // Slots 0 to 7 set the order of the passes. Each operation runs in the
                         // slot given by its own index property, so two operations in the same slot
                         // run in the source order below. An index outside 0 to 7 disables that
@@ -706,96 +705,96 @@ public class XpathExtractorControl : UserControl
                             // Removal with a mode other than 0 cuts the line around the first or
                             // last occurrence of Comment. Mode 0, handled in the else branch,
                             // deletes every occurrence.
-                            if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && flin.Contains(_entryEditor.Comment) && _entryEditor.ModeIndex != 0)
+                            if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && formattedLine.Contains(_entryEditor.Comment) && _entryEditor.ModeIndex != 0)
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, flin))))
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, formattedLine))))
                                 {
                                     if (_entryEditor.ModeIndex == 1)
                                     {
                                         // Mode 1 keeps only the text before the first occurrence.
                                         // For example, "abc-def-g" with "-" gives "abc".
-                                        int indexoof = flin.IndexOf(_entryEditor.Comment);
-                                        int lengthoof = flin.Count() - indexoof;
-                                        flin = flin.Remove(indexoof, lengthoof);
+                                        int cutStart = formattedLine.IndexOf(_entryEditor.Comment);
+                                        int cutLength = formattedLine.Length - cutStart;
+                                        formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
                                     else if (_entryEditor.ModeIndex == 2)
                                     {
-                                        int indexoof = 0;
+                                        int cutStart = 0;
                                         // Mode 2 removes up to and including the first character
                                         // of the first occurrence. For example, "abc-def-g" with
                                         // "-" gives "def-g".
-                                        int lengthoof = flin.IndexOf(_entryEditor.Comment) + 1;
-                                        flin = flin.Remove(indexoof, lengthoof);
+                                        int cutLength = formattedLine.IndexOf(_entryEditor.Comment) + 1;
+                                        formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
                                     else if (_entryEditor.ModeIndex == 3)
                                     {
                                         // Mode 3 keeps only the text before the last occurrence.
                                         // For example, "abc-def-g" with "-" gives "abc-def".
-                                        int indexoof = flin.LastIndexOf(_entryEditor.Comment);
-                                        int lengthoof = flin.Count() - indexoof;
-                                        flin = flin.Remove(indexoof, lengthoof);
+                                        int cutStart = formattedLine.LastIndexOf(_entryEditor.Comment);
+                                        int cutLength = formattedLine.Length - cutStart;
+                                        formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
                                     else if (_entryEditor.ModeIndex == 4)
                                     {
-                                        int indexoof = 0;
+                                        int cutStart = 0;
                                         // Mode 4 removes up to and including the first character
                                         // of the last occurrence. For example, "abc-def-g" with
                                         // "-" gives "g".
-                                        int lengthoof = flin.LastIndexOf(_entryEditor.Comment) + 1;
-                                        flin = flin.Remove(indexoof, lengthoof);
+                                        int cutLength = formattedLine.LastIndexOf(_entryEditor.Comment) + 1;
+                                        formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
                                 }
                             }
-                            else if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && flin.Contains(_entryEditor.Comment))
+                            else if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && formattedLine.Contains(_entryEditor.Comment))
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, flin))))
-                                    flin = flin.Replace(_entryEditor.Comment, "");
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, formattedLine))))
+                                    formattedLine = formattedLine.Replace(_entryEditor.Comment, "");
                             }
                             // Both markers must be present. The suffix is searched from after the
                             // prefix, or from the prefix start when inclusive, and a line with no
                             // suffix there is left as it is.
-                            if (_entryEditor.SequenceIndex == i && _entryEditor.Prefix != "" && _entryEditor.Suffix != "" && flin.Contains(_entryEditor.Prefix) && flin.Contains(_entryEditor.Suffix))
+                            if (_entryEditor.SequenceIndex == i && _entryEditor.Prefix != "" && _entryEditor.Suffix != "" && formattedLine.Contains(_entryEditor.Prefix) && formattedLine.Contains(_entryEditor.Suffix))
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 2, flin))))
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 2, formattedLine))))
                                 {
                                     // Example: "a[xy]b" with "[" and "]" gives "a[]b" when not
                                     // inclusive, and "ab" when AliasEnabled is set.
-                                    int index0 = flin.IndexOf(_entryEditor.Prefix);
+                                    int index0 = formattedLine.IndexOf(_entryEditor.Prefix);
                                     if (!_entryEditor.AliasEnabled)
-                                        index0 = index0 + _entryEditor.Prefix.Count();
-                                    int index1 = flin.IndexOf(_entryEditor.Suffix, index0);
+                                        index0 = index0 + _entryEditor.Prefix.Length;
+                                    int index1 = formattedLine.IndexOf(_entryEditor.Suffix, index0);
                                     if (index1 >= 0)
                                     {
                                         if (_entryEditor.AliasEnabled)
-                                            index1 = index1 + _entryEditor.Suffix.Count();
+                                            index1 = index1 + _entryEditor.Suffix.Length;
                                         int length = index1 - index0;
-                                        flin = flin.Remove(index0, length);
+                                        formattedLine = formattedLine.Remove(index0, length);
                                     }
                                 }
                             }
                             // A plain replace of every RangeStart with RangeEnd. RangeEnd must be
                             // non-empty, so this pass cannot be used to delete text.
-                            if (_entryEditor.GroupIndex == i && _entryEditor.RangeStart != "" && _entryEditor.RangeEnd != "" && flin.Contains(_entryEditor.RangeStart))
+                            if (_entryEditor.GroupIndex == i && _entryEditor.RangeStart != "" && _entryEditor.RangeEnd != "" && formattedLine.Contains(_entryEditor.RangeStart))
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 3, flin))))
-                                    flin = flin.Replace(_entryEditor.RangeStart, _entryEditor.RangeEnd);
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 3, formattedLine))))
+                                    formattedLine = formattedLine.Replace(_entryEditor.RangeStart, _entryEditor.RangeEnd);
                             }
-                            if (_entryEditor.RankIndex == i && _entryEditor.Source != "" && _entryEditor.Limit != "" && _entryEditor.Weight != "" && flin.Contains(_entryEditor.Source) && flin.Contains(_entryEditor.Limit))
+                            if (_entryEditor.RankIndex == i && _entryEditor.Source != "" && _entryEditor.Limit != "" && _entryEditor.Weight != "" && formattedLine.Contains(_entryEditor.Source) && formattedLine.Contains(_entryEditor.Limit))
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 4, flin))))
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 4, formattedLine))))
                                 {
                                     // Same positions as the remove-between pass, but the span is
                                     // replaced by Weight. For example, "a[xy]b" with Weight "Z"
                                     // gives "a[Z]b", or "aZb" when StrictEnabled is set.
-                                    int index0 = flin.IndexOf(_entryEditor.Source);
+                                    int index0 = formattedLine.IndexOf(_entryEditor.Source);
                                     if (!_entryEditor.StrictEnabled)
-                                        index0 = index0 + _entryEditor.Source.Count();
-                                    int index1 = flin.IndexOf(_entryEditor.Limit, index0);
+                                        index0 = index0 + _entryEditor.Source.Length;
+                                    int index1 = formattedLine.IndexOf(_entryEditor.Limit, index0);
                                     if (index1 >= 0)
                                     {
                                         if (_entryEditor.StrictEnabled)
-                                            index1 = index1 + _entryEditor.Limit.Count();
-                                        flin = flin.Substring(0, index0) + _entryEditor.Weight + flin.Substring(index1);
+                                            index1 = index1 + _entryEditor.Limit.Length;
+                                        formattedLine = formattedLine.Substring(0, index0) + _entryEditor.Weight + formattedLine.Substring(index1);
                                     }
                                 }
                             }
@@ -803,38 +802,38 @@ public class XpathExtractorControl : UserControl
                             // every line that passes the conditions.
                             if (_entryEditor.TierIndex == i && _entryEditor.Description != "")
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 5, flin))))
-                                    flin = _entryEditor.Description + flin;
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 5, formattedLine))))
+                                    formattedLine = _entryEditor.Description + formattedLine;
                             }
                             if (_entryEditor.GradeIndex == i && _entryEditor.Path != "")
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 6, flin))))
-                                    flin = flin + _entryEditor.Path;
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 6, formattedLine))))
+                                    formattedLine = formattedLine + _entryEditor.Path;
                             }
                             // Inserts Key right after the first occurrence of Note. For example,
                             // "id:5" with Note "id:" and Key "#" gives "id:#5".
-                            if (_entryEditor.StepIndex == i && _entryEditor.Key != "" && _entryEditor.Note != "" && flin.Contains(_entryEditor.Note))
+                            if (_entryEditor.StepIndex == i && _entryEditor.Key != "" && _entryEditor.Note != "" && formattedLine.Contains(_entryEditor.Note))
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 7, flin))))
-                                    flin = flin.Insert(flin.IndexOf(_entryEditor.Note) + _entryEditor.Note.Count(), _entryEditor.Key);
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 7, formattedLine))))
+                                    formattedLine = formattedLine.Insert(formattedLine.IndexOf(_entryEditor.Note) + _entryEditor.Note.Length, _entryEditor.Key);
                             }
 
                             // Inserts Title at character position Code. Code must be a number,
                             // otherwise the exception ends all formatting through the outer catch;
                             // a line shorter than Code is left as it is.
-                            if (_entryEditor.PointIndex == i && _entryEditor.Title != "" && _entryEditor.Code != "" && Convert.ToInt32(_entryEditor.Code) <= flin.Length)
+                            if (_entryEditor.PointIndex == i && _entryEditor.Title != "" && _entryEditor.Code != "" && Convert.ToInt32(_entryEditor.Code) <= formattedLine.Length)
                             {
-                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 8, flin))))
-                                    flin = flin.Insert(Convert.ToInt32(_entryEditor.Code), _entryEditor.Title);
+                                if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 8, formattedLine))))
+                                    formattedLine = formattedLine.Insert(Convert.ToInt32(_entryEditor.Code), _entryEditor.Title);
                             }
                         }
                         // Each output line ends with a newline, including the last, and blank
                         // input lines are dropped.
-                        flines = (flines + flin + Environment.NewLine);
+                        formattedText = (formattedText + formattedLine + Environment.NewLine);
                     }
-                rtbResult.Text = flines;
+                rtbResult.Text = formattedText;
             }
-            else rtbResult.Text = uText;
+            else rtbResult.Text = filteredText;
         }
         catch (Exception ex)
         {
@@ -846,12 +845,12 @@ public class XpathExtractorControl : UserControl
     /// Shows at most 10000 characters. The cut is taken after separator replacement, so it can
     /// split a line. Input up to 10005 characters is shown in full.
     /// </summary>
-    public void ShowHtmlSource(string HTMLData)
+    public void ShowHtmlSource(string html)
     {
 
         try
         {
-            rtbHtml.Text = HTMLData.Length > 10005 ? HTMLData.Replace(Strings.byn, Environment.NewLine).Substring(0, 10000) + Environment.NewLine + Strings.ᝀᙎ : HTMLData.Replace(Strings.byl, Environment.NewLine);
+            rtbHtml.Text = html.Length > 10005 ? html.Replace(Strings.byn, Environment.NewLine).Substring(0, 10000) + Environment.NewLine + Strings.ᝀᙎ : html.Replace(Strings.byl, Environment.NewLine);
         }
         catch (Exception ex)
         {
@@ -859,11 +858,11 @@ public class XpathExtractorControl : UserControl
         }
     }
 
-    public void ShowTextResult(string HTMLData)
+    public void ShowTextResult(string text)
     {
         try
         {
-            rtbText.Text = HTMLData.Length > 10005 ? HTMLData.Replace(Strings.bys, Environment.NewLine).Substring(0, 10000) + Environment.NewLine + Strings.byu : HTMLData.Replace(Strings.byq, Environment.NewLine);
+            rtbText.Text = text.Length > 10005 ? text.Replace(Strings.bys, Environment.NewLine).Substring(0, 10000) + Environment.NewLine + Strings.byu : text.Replace(Strings.byq, Environment.NewLine);
         }
         catch (Exception ex)
         {
@@ -1155,10 +1154,10 @@ public class XpathExtractorControl : UserControl
     }
 
     /// <summary>
-    /// Joins the non-blank trimmed lines with a separator. With bJScall set, each line is first
+    /// Joins the non-blank trimmed lines with a separator. With resolveInPage set, each line is first
     /// passed through _browser.GetFocusedElementValue, and a different separator is used.
     /// </summary>
-    public string GetRegexLines(bool bJScall = false)
+    public string GetRegexLines(bool resolveInPage = false)
     {
         string Result = "";
         if (txtRegex.Text.Trim() != "")
@@ -1171,7 +1170,7 @@ public class XpathExtractorControl : UserControl
                 {
                     if (txtRegex.Lines[i].Trim() != "")
                     {
-                        if (bJScall)
+                        if (resolveInPage)
                             Result += (Result == "") ? _browser.GetFocusedElementValue(txtRegex.Lines[i].Trim()) : Strings.byz + _browser.GetFocusedElementValue(txtRegex.Lines[i].Trim());
                         else
                             Result += (Result == "") ? txtRegex.Lines[i].Trim() : Strings.ធᙎ + txtRegex.Lines[i].Trim();
@@ -1208,7 +1207,7 @@ public class XpathExtractorControl : UserControl
         return chkMiddle.Checked;
     }
 
-    public string GetExpressionLines(bool bJScall = false)
+    public string GetExpressionLines(bool resolveInPage = false)
     {
         string Result = "";
         if (txtExpression.Text.Trim() != "")
@@ -1219,7 +1218,7 @@ public class XpathExtractorControl : UserControl
                 {
                     if (txtExpression.Lines[i].Trim() != "")
                     {
-                        if (bJScall)
+                        if (resolveInPage)
                             Result += (Result == "") ? _browser.GetFocusedElementValue(txtExpression.Lines[i].Trim()) : Strings.ពᙎ + _browser.GetFocusedElementValue(txtExpression.Lines[i].Trim());
                         else
                             Result += (Result == "") ? txtExpression.Lines[i].Trim() : Strings.កᙎ + txtExpression.Lines[i].Trim();
@@ -1231,7 +1230,7 @@ public class XpathExtractorControl : UserControl
         return Result;
     }
 
-    public string GetExtraNotesLines(bool bJScall = false)
+    public string GetExtraNotesLines(bool resolveInPage = false)
     {
         string Result = "";
         if (txtNotes.Text.Trim() != "")
@@ -1242,7 +1241,7 @@ public class XpathExtractorControl : UserControl
                 {
                     if (txtNotes.Lines[i].Trim() != "")
                     {
-                        if (bJScall)
+                        if (resolveInPage)
                             Result += (Result == "") ? _browser.GetFocusedElementValue(txtNotes.Lines[i].Trim()) : Strings.រᙎ + _browser.GetFocusedElementValue(txtNotes.Lines[i].Trim());
                         else
                             Result += (Result == "") ? txtNotes.Lines[i].Trim() : Strings.យᙎ + txtNotes.Lines[i].Trim();
@@ -1276,14 +1275,14 @@ public class XpathExtractorControl : UserControl
     /// </summary>
     public void SelectActionByValue(int val)
     {
-        var items = new KeyValueItem<string, string>("", "");
+        var template = new KeyValueItem<string, string>("", "");
         for (int i = 0; i < cmbAction.Items.Count; i++)
         {
-            var v = CastTo(cmbAction.Items[i], items);
-            if (v.Value == val.ToString())
+            var item = CastTo(cmbAction.Items[i], template);
+            if (item.Value == val.ToString())
             {
                 cmbAction.SelectedIndex = i;
-                if (v.Value == Strings.ហᙎ)
+                if (item.Value == Strings.ហᙎ)
                 {
                     rtbResult.Text = _browser.GetSearchText();
                 }
@@ -1295,7 +1294,7 @@ public class XpathExtractorControl : UserControl
     /// <summary>
     /// Cast helper. The unused second argument only lets the compiler infer T.
     /// </summary>
-    static T CastTo<T>(object value, T targetType)
+    static T CastTo<T>(object value, T template)
     {
         return (T)value;
     }
@@ -1321,10 +1320,9 @@ public class XpathExtractorControl : UserControl
 
     public string GetSelectedActionValue()
     {
-        var index = cmbAction.SelectedIndex;
-        var items = new KeyValueItem<string, string>("", "");
+        var template = new KeyValueItem<string, string>("", "");
         // Throws when nothing is selected (index -1). Every action value is a string.
-        return CastTo(cmbAction.Items[cmbAction.SelectedIndex], items).Value;
+        return CastTo(cmbAction.Items[cmbAction.SelectedIndex], template).Value;
     }
 
     public void SetModeSelectedText(string val)
@@ -1486,9 +1484,9 @@ public class XpathExtractorControl : UserControl
             {
                 try
                 {
-                    string bksl = _browser.QueryFocusedFrame(strXPath);
-                    if (bksl == null) FormatResultText("");
-                    else FormatResultText(bksl);
+                    string queryResult = _browser.QueryFocusedFrame(strXPath);
+                    if (queryResult == null) FormatResultText("");
+                    else FormatResultText(queryResult);
                 }
                 catch { }
                 return;
@@ -1496,9 +1494,9 @@ public class XpathExtractorControl : UserControl
 
             // Script expressions are sent together with the expression and notes lines (each
             // resolved through the page) and both check states.
-            var strPath = (Strings.bzu + strXPath + Strings.bzv + GetExpressionLines(true) + Strings.bzx + GetExtraNotesLines(true) + Strings.bzz + GetRightCheck() + Strings.cab + GetMiddleCheck() + Strings.cad);
+            var script = (Strings.bzu + strXPath + Strings.bzv + GetExpressionLines(true) + Strings.bzx + GetExtraNotesLines(true) + Strings.bzz + GetRightCheck() + Strings.cab + GetMiddleCheck() + Strings.cad);
 
-            _browser.ExecuteScript(strPath, true);
+            _browser.ExecuteScript(script, true);
         }
         catch (Exception ex)
         {
@@ -1508,9 +1506,8 @@ public class XpathExtractorControl : UserControl
 
     private void cmbAction_SelectedIndexChanged(object sender, EventArgs e)
     {
-        var index = cmbAction.SelectedIndex;
-        var items = new KeyValueItem<string, string>("", "");
-        var item = CastTo(cmbAction.Items[cmbAction.SelectedIndex], items);
+        var template = new KeyValueItem<string, string>("", "");
+        var item = CastTo(cmbAction.Items[cmbAction.SelectedIndex], template);
 
         // Only these action values use a default value. The box is disabled for all others.
         txtDefaultValue.Enabled = ((item.Value == "8") || (item.Value == Strings.cah) || (item.Value == Strings.caj) || (item.Value == Strings.cal) || (item.Value == Strings.can) || (item.Value == Strings.cap) || (item.Value == Strings.car));
@@ -2039,11 +2036,11 @@ public class XpathExtractorControl : UserControl
         return _entryEditor.Note;
     }
 
-    public void SetAppendAfter(int nPref, string strBoxApendTextAfter, string strBoxAppendAfterText)
+    public void SetAppendAfter(int nPref, string text, string match)
     {
         _entryEditor.StepIndex = nPref;
-        _entryEditor.Key = strBoxApendTextAfter;
-        _entryEditor.Note = strBoxAppendAfterText;
+        _entryEditor.Key = text;
+        _entryEditor.Note = match;
     }
 
     public int GetAppendCountPreference()
@@ -2071,27 +2068,27 @@ public class XpathExtractorControl : UserControl
         return (_entryEditor.ExportEnabled) ? Strings.ᢄᙎ : Strings.ᢂᙎ;
     }
 
-    public void SetAppendCount(int nPref, string strBoxApendTextAfterCount, string strBoxAppendCount)
+    public void SetAppendCount(int nPref, string text, string position)
     {
         _entryEditor.PointIndex = nPref;
-        _entryEditor.Title = strBoxApendTextAfterCount;
-        _entryEditor.Code = strBoxAppendCount;
+        _entryEditor.Title = text;
+        _entryEditor.Code = position;
     }
-    public void SetConditions(string strSetConditions)
+    public void SetConditions(string conditions)
     {
-        if (!string.IsNullOrEmpty(strSetConditions))
+        if (!string.IsNullOrEmpty(conditions))
         {
-            _entryEditor.SerializedEntries = strSetConditions;
+            _entryEditor.SerializedEntries = conditions;
         }
     }
 
-    public void SetConditionMode(string strSetConditions)
+    public void SetConditionMode(string mode)
     {
-        if (!string.IsNullOrEmpty(strSetConditions))
+        if (!string.IsNullOrEmpty(mode))
         {
             // Empty input leaves the mode unchanged. Any value other than the match turns export
             // mode off.
-            _entryEditor.ExportEnabled = (strSetConditions == Strings.ccb) ? true : false;
+            _entryEditor.ExportEnabled = mode == Strings.ccb;
         }
     }
 
@@ -2131,10 +2128,10 @@ public class XpathExtractorControl : UserControl
 
             if (fontName != "")
             {
-                var lang_size = _browser.ReadSetting(Strings.ᢒᙎ, Strings.ᢔᙎ, "8", 100, ExtractionEngine.ResolvePath(Strings.ᢖᙎ));
+                var fontSize = _browser.ReadSetting(Strings.ᢒᙎ, Strings.ᢔᙎ, "8", 100, ExtractionEngine.ResolvePath(Strings.ᢖᙎ));
                 var lang_rtl = _browser.ReadSetting(Strings.ᢀᙎ, Strings.ᢚᙎ, Strings.ᢙᙎ, 100, ExtractionEngine.ResolvePath(Strings.ᢞᙎ));
 
-                ApplyFont(Controls, fontName, float.Parse(lang_size, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
+                ApplyFont(Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             ArrangeLayout();
             BringInputsToFront(Controls);
