@@ -64,12 +64,12 @@ public class AboutForm : Form
     private string bloggerUrl = "http://cuteweb-home.example";
 
 
-    public AboutForm(string verison)
+    public AboutForm(string version)
 	{
 		InitializeComponent();
 		// The parameter is appended straight after "Version:" with no space, replacing the
 		// designer text "Version : 4.1.2"; a null argument leaves just "Version:".
-		lblVersion.Text = "Version:" + verison;
+		lblVersion.Text = "Version:" + version;
 
 
     }

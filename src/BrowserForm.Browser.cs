@@ -71,7 +71,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// <summary>
     /// Loads the page shown again.
     /// </summary>
-    private void HandleFormLoad(object sender, EventArgs e)
+    private void OnReloadClick(object sender, EventArgs e)
     {
         browser.Reload();
     }
@@ -79,7 +79,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// <summary>
     /// Sets the page's size to the number chosen in the toolbar's 0 to 9 list.
     /// </summary>
-    private void HandleActionButtonClick(object sender, EventArgs e)
+    private void OnPageSizeDropDownClosed(object sender, EventArgs e)
     {
         _ = browser.GetMainFrame().SetPageSize(actionCombo.SelectedIndex);
     }
@@ -91,11 +91,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private void OnToggleClick(object sender, EventArgs e)
     {
         toggleButton.Text = toggleButton.Text == Strings.EditableText ? Strings.ឮᙈ : Strings.EditableText;
-        new FrameNavigationHandler { Owner = this, Frame = browser.GetFocusedFrame() }.SetFrameEditable();
+        new FrameScriptWaiter { Owner = this, Frame = browser.GetFocusedFrame() }.SetFrameEditable();
     }
 
     /// <summary>
-    /// Shows the rule editor over the window. It uses neither argument (lvi2Mod passes null).
+    /// Shows the rule editor over the window. It uses neither argument (LoadRuleIntoEditor passes null).
     /// </summary>
     private void OnShowConsoleClick(object sender, EventArgs e)
     {
@@ -189,7 +189,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         if (isLoading)
             return false;
-        FrameNavigationHandler handler = new FrameNavigationHandler { Owner = this, Frame = browser.GetMainFrame() };
+        FrameScriptWaiter handler = new FrameScriptWaiter { Owner = this, Frame = browser.GetMainFrame() };
         handler.Frame.RunScript().ContinueWith(handler.OnFrameTaskCompleted);
         handler.SetFrameEditable();
         while (wait && IsHandleCreated && !handler.IsReady)

@@ -429,7 +429,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         public LoadingStateChangedEventArgs LoadArgs;
 
-        internal void SetReloadEnabled()
+        internal void UpdateLoadButton()
         {
             // The load button receives the opposite of CanReload.
             Owner.UpdateLoadButton(!LoadArgs.CanReload);
@@ -682,7 +682,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
     }
 
-    private sealed class FrameNavigationHandler
+    private sealed class FrameScriptWaiter
     {
         public BrowserForm Owner;
 
@@ -721,7 +721,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         public Task<bool> SourceTask;
 
-        public FrameNavigationHandler Waiter;
+        public FrameScriptWaiter Waiter;
 
         /// <summary>
         /// Same contract as the bool callback: false on failure, with the ready flag set after the
@@ -783,7 +783,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
     }
 
-    private sealed class FindBarVisibility
+    private sealed class StatusVisibility
     {
         public bool IsVisible;
 
@@ -805,13 +805,13 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
     }
 
-    private sealed class FindBarTextSetter
+    private sealed class StatusTextSetter
     {
         public BrowserForm Owner;
 
         public string Text;
 
-        internal void SetFindBarText()
+        internal void SetStatusText()
         {
             Owner.delayLabel.Text = Text;
         }

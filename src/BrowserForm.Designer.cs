@@ -97,7 +97,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         mainSplit.Paint += new System.Windows.Forms.PaintEventHandler(SplitContainerPaint);
         mainSplit.MouseClick += new System.Windows.Forms.MouseEventHandler(SplitterHandleMouseDown);
         mainSplit.MouseMove += new System.Windows.Forms.MouseEventHandler(SplitterHandleMouseMove);
-        mainSplit.Resize += new System.EventHandler(OnFormLoad);
+        mainSplit.Resize += new System.EventHandler(OnMainSplitResize);
         headerPanel.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         headerPanel.Controls.Add(ResultsGroup);
         headerPanel.Location = new System.Drawing.Point(1, 2);
@@ -343,7 +343,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         toolStripContainer.ContentPanel.Controls.Add(statusLabel);
         toolStripContainer.ContentPanel.Controls.Add(countLabel);
         toolStripContainer.ContentPanel.Size = new System.Drawing.Size(778, 156);
-        toolStripContainer.ContentPanel.SizeChanged += new System.EventHandler(OnFormResize);
+        toolStripContainer.ContentPanel.SizeChanged += new System.EventHandler(OnContentPanelSizeChanged);
         toolStripContainer.ImeMode = System.Windows.Forms.ImeMode.NoControl;
         toolStripContainer.LeftToolStripPanelVisible = false;
         toolStripContainer.Location = new System.Drawing.Point(27, 11);
@@ -461,7 +461,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         actionCombo.Name = Strings.aqo;
         actionCombo.Size = new System.Drawing.Size(60, 21);
         actionCombo.ToolTipText = Strings.aqq;
-        actionCombo.DropDownClosed += new System.EventHandler(HandleActionButtonClick);
+        actionCombo.DropDownClosed += new System.EventHandler(OnPageSizeDropDownClosed);
         firstSeparator.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
         firstSeparator.Name = Strings.aqs;
         firstSeparator.Size = new System.Drawing.Size(6, 31);
@@ -473,7 +473,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         clearButton.Size = new System.Drawing.Size(28, 28);
         clearButton.Text = Strings.aqw;
         clearButton.ToolTipText = Strings.aqy;
-        clearButton.Click += new System.EventHandler(HandleFormLoad);
+        clearButton.Click += new System.EventHandler(OnReloadClick);
         fourthSeparator.Name = Strings.aqz;
         fourthSeparator.Size = new System.Drawing.Size(6, 31);
         startButton.Enabled = false;
@@ -517,7 +517,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         Text = Strings.arv;
         WindowState = System.Windows.Forms.FormWindowState.Maximized;
         FormClosing += new System.Windows.Forms.FormClosingEventHandler(ConfirmClose);
-        Load += new System.EventHandler(DeleteTempFile);
+        Load += new System.EventHandler(OnFormLoad);
         Resize += new System.EventHandler(HandleLayoutChanged);
         mainSplit.Panel1.ResumeLayout(false);
         mainSplit.Panel2.ResumeLayout(false);

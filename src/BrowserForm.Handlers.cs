@@ -228,7 +228,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
             }
         }
     }
-    private void DeleteTempFile(object sender, EventArgs e)
+    private void OnFormLoad(object sender, EventArgs e)
     {
         try
         {
@@ -245,7 +245,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
         }
     }
-    private void OnFormLoad(object sender, EventArgs e)
+    private void OnMainSplitResize(object sender, EventArgs e)
     {
         try
         {
@@ -280,8 +280,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     }
     private void SetStatusVisible(bool visible = true)
     {
-        FindBarVisibility state;
-        state = new FindBarVisibility();
+        StatusVisibility state = new StatusVisibility();
         state.IsVisible = visible;
         state.Owner = this;
         try
@@ -295,13 +294,12 @@ public partial class BrowserForm : Form, IContextMenuHandler
     }
     public void SetStatusText(string text)
     {
-        FindBarTextSetter setter;
-        setter = new FindBarTextSetter();
+        StatusTextSetter setter = new StatusTextSetter();
         setter.Owner = this;
         setter.Text = text;
         try
         {
-            this.Invoke(new MethodInvoker(setter.SetFindBarText));
+            this.Invoke(new MethodInvoker(setter.SetStatusText));
         }
         catch { }
     }
@@ -323,7 +321,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
         }
     }
-    private void OnFormResize(object sender, EventArgs e)
+    private void OnContentPanelSizeChanged(object sender, EventArgs e)
     {
         try
         {

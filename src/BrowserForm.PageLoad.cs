@@ -71,7 +71,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 					// The inner catch swallows any failure here, so the load handler still
 					// completes normally.
 					owner.AccessPageLoaded(!context.LoadArgs.CanReload, false);
-					PageUtilities.RunOnUiThread(owner, context.SetReloadEnabled);
+					PageUtilities.RunOnUiThread(owner, context.UpdateLoadButton);
 				}
 				catch
 				{

@@ -16,8 +16,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         try
         {
-            // The step is the same as the direction: 1 moves down and -1 moves up.
-            int lastIndex = direction;
+            // The step is the direction: 1 moves down and -1 moves up.
             if (grid.SelectedItems.Count <= 0
             || !((direction == 1 && grid.SelectedItems[0].Index < (grid.Items.Count - 1))
             || (direction == -1 && grid.SelectedItems[0].Index > 0)))
@@ -33,7 +32,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 if (direction == 1) selected.Reverse();
                 foreach (ListViewItem lvi in selected)
                 {
-                    int lvIndex = lvi.Index + lastIndex;
+                    int lvIndex = lvi.Index + direction;
 
                     // Past the last row the item wraps to the top; above the first row it wraps to
                     // Count + direction, which for direction -1 is the last index once the item
@@ -44,7 +43,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     }
                     else if (lvIndex < 0)
                     {
-                        lvIndex = grid.Items.Count + lastIndex;
+                        lvIndex = grid.Items.Count + direction;
                     }
 
                     // The row is removed before it is reinserted, so the target index is taken
@@ -66,7 +65,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// named column's index, so every column name used here must exist in the grid passed in, or
     /// the lookup throws and the whole load stops at the message box below.
     /// </summary>
-    private void lvi2Mod(ListView grid, bool reRunRule = false)
+    private void LoadRuleIntoEditor(ListView grid, bool reRunRule = false)
     {
         try
         {
@@ -201,11 +200,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         try
         {
-            lvi2Mod((ListView)contextMenu.SourceControl, false);
+            LoadRuleIntoEditor((ListView)contextMenu.SourceControl, false);
         }
-        catch (System.Exception excpt)
+        catch (System.Exception ex)
         {
-            MessageBox.Show(Strings.EditRuleError + excpt.Message);
+            MessageBox.Show(Strings.EditRuleError + ex.Message);
         }
     }
 
@@ -216,11 +215,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
     {
         try
         {
-            lvi2Mod((ListView)contextMenu.SourceControl, true);
+            LoadRuleIntoEditor((ListView)contextMenu.SourceControl, true);
         }
-        catch (System.Exception excpt)
+        catch (System.Exception ex)
         {
-            MessageBox.Show(Strings.RerunRuleError + excpt.Message);
+            MessageBox.Show(Strings.RerunRuleError + ex.Message);
         }
     }
 
@@ -258,9 +257,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 }
             }
         }
-        catch (Exception excpt)
+        catch (Exception ex)
         {
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
     }
 
@@ -298,11 +297,11 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 }
             }
         }
-        catch (Exception excpt)
+        catch (Exception ex)
         {
             // If a lookup fails, the rule is reported as not being a parent, so the removal goes
             // ahead.
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
 
         return false;
@@ -348,9 +347,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 }
             }
         }
-        catch (Exception excpt)
+        catch (Exception ex)
         {
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
         return null;
     }
@@ -361,7 +360,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// child, A, B gives "B&lt;sep&gt;A&lt;sep&gt;childXpath". The walk stops at a row with no
     /// parent name. A chain that loops back on itself never ends.
     /// </summary>
-    public string GetAnchorXPathName(string PxPathName)
+    public string GetAnchorXPathName(string ruleName)
     {
         string xPath = "";
         try
@@ -369,23 +368,22 @@ public partial class BrowserForm : Form, IContextMenuHandler
             // find the parent Element ListViewItem object in the Grid
             if (listViewNonExtractionItems.Items.Count > 0)
             {
-                string parentElement = PxPathName;
-                ListViewItem parentelement = FindParentElement(parentElement);
-                while (parentelement != null)
+                ListViewItem parentRow = FindParentElement(ruleName);
+                while (parentRow != null)
                 {
-                    xPath = xPath != "" ? parentelement.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnName].Index].Text.Trim() + Strings.XPathSeparator + xPath
-                        : parentelement.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnXpath].Index].Text.Trim();
-                    if (parentelement.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParentCheck].Index].Text == null
-                        || parentelement.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParentTrim].Index].Text.Trim() == "")
+                    xPath = xPath != "" ? parentRow.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnName].Index].Text.Trim() + Strings.XPathSeparator + xPath
+                        : parentRow.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnXpath].Index].Text.Trim();
+                    if (parentRow.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParentCheck].Index].Text == null
+                        || parentRow.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParentTrim].Index].Text.Trim() == "")
                         break;
                     else
-                        parentelement = FindParentElement(parentelement.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParent].Index].Text);
+                        parentRow = FindParentElement(parentRow.SubItems[listViewNonExtractionItems.Columns[Strings.AnchorColumnParent].Index].Text);
                 }
             }
         }
-        catch (Exception excpt)
+        catch (Exception ex)
         {
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
         return xPath;
     }
@@ -394,12 +392,12 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// Page events can come in on a thread other than the UI thread, so the command is run on the
     /// UI thread through Invoke. DoEvents then lets pending UI messages run before returning.
     /// </summary>
-    private void UpdateTagNameByEvent(string PeventName, string PeventData)
+    private void UpdateTagNameByEvent(string eventName, string tagName)
     {
         CommandDispatcher dispatcher = new CommandDispatcher();
-        dispatcher.Command = PeventName;
+        dispatcher.Command = eventName;
         dispatcher.Owner = this;
-        dispatcher.Argument = PeventData;
+        dispatcher.Argument = tagName;
         try
         {
             this.Invoke(new MethodInvoker(dispatcher.Dispatch));
@@ -415,16 +413,15 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// Casting does not check the range, so a number outside ExtractionMode comes back as its
     /// digits, not as an error.
     /// </summary>
-    private string GetSelectValueType(int p)
+    private string GetSelectValueType(int modeNumber)
     {
         try
         {
-            ExtractionMode type = (ExtractionMode)p;
-            return type.ToString();
+            return ((ExtractionMode)modeNumber).ToString();
         }
-        catch (System.Exception excpt)
+        catch (System.Exception ex)
         {
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
 
         return "";
@@ -434,16 +431,15 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// The reverse of GetSelectValueType. An unknown name shows the error and returns an empty
     /// string.
     /// </summary>
-    private string GetSelectValueTypeNumber(string p)
+    private string GetSelectValueTypeNumber(string modeName)
     {
         try
         {
-            int type = Convert.ToInt32(Enum.Parse(typeof(ExtractionMode), p));
-            return type.ToString();
+            return Convert.ToInt32(Enum.Parse(typeof(ExtractionMode), modeName)).ToString();
         }
-        catch (System.Exception excpt)
+        catch (System.Exception ex)
         {
-            MessageBox.Show(excpt.Message + System.Environment.NewLine + excpt.StackTrace);
+            MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
         }
 
         return "";

@@ -27,16 +27,16 @@ using Properties = RentaLia.Properties;
         /// option combos. Any exception in here is shown in a message box and is not rethrown, so
         /// the form can open with only part of this setup done.
         /// </summary>
-        public BrowserForm(ExtractionEngine p, string projectName = "")
+        public BrowserForm(ExtractionEngine engine, string projectFile = "")
         {
             try
             {
                 InitializeComponent();
-                // This runs before InitializeBrowser and before the parent is stored, so p must
-                // already be usable while the form is still being built.
-                projects = p.GetProjects();
+                // This runs before InitializeBrowser and before the parent is stored, so the engine
+                // must already be usable while the form is still being built.
+                projects = engine.GetProjects();
                 HelpRequested += OnHelpRequested;
-                configPath = projectName;
+                configPath = projectFile;
                 injectThread = null;
                 // Reset here so that a new form starts with injection not done. This flag is
                 // static and shared by every instance.
@@ -44,7 +44,7 @@ using Properties = RentaLia.Properties;
                 // Instance always points to the newest form. Once a second form is built, it no
                 // longer points to an earlier one.
                 Instance = this;
-                _parent = p;
+                _parent = engine;
                 InitializeBrowser();
 
                 # region Fite-fill parents
@@ -350,7 +350,7 @@ using Properties = RentaLia.Properties;
                     // instead of shrinking them to the menu's default.
                     contextMenu.Items[0].ImageScaling = ToolStripItemImageScaling.None;
 
-                    contextMenu.Items.Add(Strings.ᡀᙃ, Properties.Resources.Last_32, OnMoveLastClicked);
+                    contextMenu.Items.Add(Strings.ᡀᙃ, Properties.Resources.Last_32, OnMoveDownClicked);
                     contextMenu.Items[1].ImageScaling = ToolStripItemImageScaling.None;
 
                     contextMenu.Items.Add(Strings.ᡚᙃ, Properties.Resources.edit, EditRuleItem);
@@ -405,7 +405,7 @@ using Properties = RentaLia.Properties;
             MoveUpDownFromGrid((ListView) contextMenu.SourceControl, -1);
         }
 
-        private void OnMoveLastClicked(object sender, EventArgs e)
+        private void OnMoveDownClicked(object sender, EventArgs e)
         {
             // A direction of 1 goes with the "last" menu entry.
             MoveUpDownFromGrid((ListView) contextMenu.SourceControl, 1);

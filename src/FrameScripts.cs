@@ -268,7 +268,7 @@ public static class FrameScripts
         var response = await frame.EvaluateScriptAsync(code);
         return response.Success;
     }
-    public static void ReplaceAttribute(this IFrame frame, string attrUsedInXPath_AST444)
+    public static void ReplaceAttribute(this IFrame frame, string attribute)
     {
         if (frame == null)
         {
@@ -278,7 +278,7 @@ public static class FrameScripts
         string code = Strings.ᣒᙋ;
         // The caller's value is a Regex.Replace replacement string, so "$1" or "$&" in it is read
         // as a substitution token and not as plain text.
-        code = Regex.Replace(code, Strings.ᣔᙋ, attrUsedInXPath_AST444);
+        code = Regex.Replace(code, Strings.ᣔᙋ, attribute);
         // Not awaited, so the attribute may not be changed yet when this returns, and script
         // errors are lost.
         frame.EvaluateScriptAsync(code);
