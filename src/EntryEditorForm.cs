@@ -10,41 +10,41 @@ using System.Windows.Forms;
 /// </summary>
 internal class EntryEditorForm : Form
 {
-    public bool HasData { get; set; }
+    public bool FormattingEnabled { get; set; }
     /// <summary>
     /// Conditions mode: true means every applicable condition must hold, false means any one.
     /// </summary>
-    public bool ExportEnabled { get; set; }
+    public bool AllConditionsRequired { get; set; }
     /// <summary>
     /// Condition records joined by Strings.byg, each with the fields Pattern, Negation,
     /// Formatter, MatchKind, IgnoreCase joined by Strings.ᝎᙎ.
     /// </summary>
-    public string SerializedEntries { get; set; }
-    public int PriorityIndex { get; set; }
-    public string Comment { get; set; }
-    public int ModeIndex { get; set; }
-    public int SequenceIndex { get; set; }
-    public string Prefix { get; set; }
-    public string Suffix { get; set; }
-    public bool AliasEnabled { get; set; }
-    public int GroupIndex { get; set; }
-    public string RangeStart { get; set; }
-    public string RangeEnd { get; set; }
-    public int RankIndex { get; set; }
-    public string Source { get; set; }
-    public string Limit { get; set; }
-    public string Weight { get; set; }
-    public bool StrictEnabled { get; set; }
-    public int TierIndex { get; set; }
-    public string Description { get; set; }
-    public int GradeIndex { get; set; }
-    public string Path { get; set; }
-    public int StepIndex { get; set; }
-    public string Key { get; set; }
-    public string Note { get; set; }
-    public int PointIndex { get; set; }
-    public string Title { get; set; }
-    public string Code { get; set; }
+    public string SerializedConditions { get; set; }
+    public int RemovePreference { get; set; }
+    public string RemoveText { get; set; }
+    public int RemoveType { get; set; }
+    public int RemoveBetweenPreference { get; set; }
+    public string RemoveBetweenStart { get; set; }
+    public string RemoveBetweenEnd { get; set; }
+    public bool RemoveBetweenIncluding { get; set; }
+    public int ReplacePreference { get; set; }
+    public string ReplaceText { get; set; }
+    public string ReplaceWith { get; set; }
+    public int ReplaceBetweenPreference { get; set; }
+    public string ReplaceBetweenStart { get; set; }
+    public string ReplaceBetweenEnd { get; set; }
+    public string ReplaceBetweenWith { get; set; }
+    public bool ReplaceBetweenIncluding { get; set; }
+    public int AppendStartPreference { get; set; }
+    public string AppendStartText { get; set; }
+    public int AppendEndPreference { get; set; }
+    public string AppendEndText { get; set; }
+    public int AppendAfterPreference { get; set; }
+    public string AppendAfterText { get; set; }
+    public string AppendAfterMatch { get; set; }
+    public int AppendCountPreference { get; set; }
+    public string AppendCountText { get; set; }
+    public string AppendCountPosition { get; set; }
 
     private readonly TableLayoutPanel _table;
     private readonly DataGridView _grid;
@@ -67,33 +67,33 @@ internal class EntryEditorForm : Form
         _table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
         _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 
-        AddCheck(nameof(HasData), () => HasData, v => HasData = v);
-        AddCheck(nameof(ExportEnabled), () => ExportEnabled, v => ExportEnabled = v);
-        AddSlot(nameof(PriorityIndex), () => PriorityIndex, v => PriorityIndex = v);
-        AddText(nameof(Comment), () => Comment, v => Comment = v);
-        AddNumber(nameof(ModeIndex), 0, 4, () => ModeIndex, v => ModeIndex = v);
-        AddSlot(nameof(SequenceIndex), () => SequenceIndex, v => SequenceIndex = v);
-        AddText(nameof(Prefix), () => Prefix, v => Prefix = v);
-        AddText(nameof(Suffix), () => Suffix, v => Suffix = v);
-        AddCheck(nameof(AliasEnabled), () => AliasEnabled, v => AliasEnabled = v);
-        AddSlot(nameof(GroupIndex), () => GroupIndex, v => GroupIndex = v);
-        AddText(nameof(RangeStart), () => RangeStart, v => RangeStart = v);
-        AddText(nameof(RangeEnd), () => RangeEnd, v => RangeEnd = v);
-        AddSlot(nameof(RankIndex), () => RankIndex, v => RankIndex = v);
-        AddText(nameof(Source), () => Source, v => Source = v);
-        AddText(nameof(Limit), () => Limit, v => Limit = v);
-        AddText(nameof(Weight), () => Weight, v => Weight = v);
-        AddCheck(nameof(StrictEnabled), () => StrictEnabled, v => StrictEnabled = v);
-        AddSlot(nameof(TierIndex), () => TierIndex, v => TierIndex = v);
-        AddText(nameof(Description), () => Description, v => Description = v);
-        AddSlot(nameof(GradeIndex), () => GradeIndex, v => GradeIndex = v);
-        AddText(nameof(Path), () => Path, v => Path = v);
-        AddSlot(nameof(StepIndex), () => StepIndex, v => StepIndex = v);
-        AddText(nameof(Key), () => Key, v => Key = v);
-        AddText(nameof(Note), () => Note, v => Note = v);
-        AddSlot(nameof(PointIndex), () => PointIndex, v => PointIndex = v);
-        AddText(nameof(Title), () => Title, v => Title = v);
-        AddText(nameof(Code), () => Code, v => Code = v);
+        AddCheck(nameof(FormattingEnabled), () => FormattingEnabled, v => FormattingEnabled = v);
+        AddCheck(nameof(AllConditionsRequired), () => AllConditionsRequired, v => AllConditionsRequired = v);
+        AddSlot(nameof(RemovePreference), () => RemovePreference, v => RemovePreference = v);
+        AddText(nameof(RemoveText), () => RemoveText, v => RemoveText = v);
+        AddNumber(nameof(RemoveType), 0, 4, () => RemoveType, v => RemoveType = v);
+        AddSlot(nameof(RemoveBetweenPreference), () => RemoveBetweenPreference, v => RemoveBetweenPreference = v);
+        AddText(nameof(RemoveBetweenStart), () => RemoveBetweenStart, v => RemoveBetweenStart = v);
+        AddText(nameof(RemoveBetweenEnd), () => RemoveBetweenEnd, v => RemoveBetweenEnd = v);
+        AddCheck(nameof(RemoveBetweenIncluding), () => RemoveBetweenIncluding, v => RemoveBetweenIncluding = v);
+        AddSlot(nameof(ReplacePreference), () => ReplacePreference, v => ReplacePreference = v);
+        AddText(nameof(ReplaceText), () => ReplaceText, v => ReplaceText = v);
+        AddText(nameof(ReplaceWith), () => ReplaceWith, v => ReplaceWith = v);
+        AddSlot(nameof(ReplaceBetweenPreference), () => ReplaceBetweenPreference, v => ReplaceBetweenPreference = v);
+        AddText(nameof(ReplaceBetweenStart), () => ReplaceBetweenStart, v => ReplaceBetweenStart = v);
+        AddText(nameof(ReplaceBetweenEnd), () => ReplaceBetweenEnd, v => ReplaceBetweenEnd = v);
+        AddText(nameof(ReplaceBetweenWith), () => ReplaceBetweenWith, v => ReplaceBetweenWith = v);
+        AddCheck(nameof(ReplaceBetweenIncluding), () => ReplaceBetweenIncluding, v => ReplaceBetweenIncluding = v);
+        AddSlot(nameof(AppendStartPreference), () => AppendStartPreference, v => AppendStartPreference = v);
+        AddText(nameof(AppendStartText), () => AppendStartText, v => AppendStartText = v);
+        AddSlot(nameof(AppendEndPreference), () => AppendEndPreference, v => AppendEndPreference = v);
+        AddText(nameof(AppendEndText), () => AppendEndText, v => AppendEndText = v);
+        AddSlot(nameof(AppendAfterPreference), () => AppendAfterPreference, v => AppendAfterPreference = v);
+        AddText(nameof(AppendAfterText), () => AppendAfterText, v => AppendAfterText = v);
+        AddText(nameof(AppendAfterMatch), () => AppendAfterMatch, v => AppendAfterMatch = v);
+        AddSlot(nameof(AppendCountPreference), () => AppendCountPreference, v => AppendCountPreference = v);
+        AddText(nameof(AppendCountText), () => AppendCountText, v => AppendCountText = v);
+        AddText(nameof(AppendCountPosition), () => AppendCountPosition, v => AppendCountPosition = v);
 
         // One row per condition, columns in the serialized field order.
         _grid = new DataGridView { Dock = DockStyle.Bottom, Height = 160 };
@@ -125,18 +125,18 @@ internal class EntryEditorForm : Form
     /// </summary>
     public void ResetFields()
     {
-        HasData = ExportEnabled = AliasEnabled = StrictEnabled = false;
-        SerializedEntries = Comment = Prefix = Suffix = RangeStart = RangeEnd = Source = Limit = "";
-        Weight = Description = Path = Key = Note = Title = Code = "";
-        ModeIndex = 0;
-        PriorityIndex = 0;
-        SequenceIndex = 1;
-        GroupIndex = 2;
-        RankIndex = 3;
-        TierIndex = 4;
-        GradeIndex = 5;
-        StepIndex = 6;
-        PointIndex = 7;
+        FormattingEnabled = AllConditionsRequired = RemoveBetweenIncluding = ReplaceBetweenIncluding = false;
+        SerializedConditions = RemoveText = RemoveBetweenStart = RemoveBetweenEnd = ReplaceText = ReplaceWith = ReplaceBetweenStart = ReplaceBetweenEnd = "";
+        ReplaceBetweenWith = AppendStartText = AppendEndText = AppendAfterText = AppendAfterMatch = AppendCountText = AppendCountPosition = "";
+        RemoveType = 0;
+        RemovePreference = 0;
+        RemoveBetweenPreference = 1;
+        ReplacePreference = 2;
+        ReplaceBetweenPreference = 3;
+        AppendStartPreference = 4;
+        AppendEndPreference = 5;
+        AppendAfterPreference = 6;
+        AppendCountPreference = 7;
         RestoreControls();
     }
 
@@ -149,7 +149,7 @@ internal class EntryEditorForm : Form
             restore();
         _grid.Rows.Clear();
         // Records with fewer than five fields are skipped, as FormatResultText does.
-        foreach (string record in (SerializedEntries ?? "").Split(new[] { Strings.byg }, StringSplitOptions.None))
+        foreach (string record in (SerializedConditions ?? "").Split(new[] { Strings.byg }, StringSplitOptions.None))
         {
             string[] parts = record.Split(new[] { Strings.ᝎᙎ }, StringSplitOptions.None);
             if (parts.Length > 4)
@@ -175,7 +175,7 @@ internal class EntryEditorForm : Form
         _grid.EndEdit();
         foreach (var store in _store)
             store();
-        SerializedEntries = string.Join(Strings.byg, _grid.Rows.Cast<DataGridViewRow>()
+        SerializedConditions = string.Join(Strings.byg, _grid.Rows.Cast<DataGridViewRow>()
             .Where(row => !row.IsNewRow && !string.IsNullOrEmpty(row.Cells[0].Value as string))
             .Select(row => string.Join(Strings.ᝎᙎ, row.Cells[0].Value,
                 ToNumber(row.Cells[1].Value), ToNumber(row.Cells[2].Value),

@@ -535,8 +535,8 @@ public class XpathExtractorControl : UserControl
     /// <summary>
     /// Decides whether formatting pass 'passNumber' (1 to 8) may touch dataString. A condition with
     /// Formatter 0 counts for every pass. With no condition for this pass the result is true.
-    /// Otherwise, when ExportEnabled is false, one satisfied condition is enough. When
-    /// ExportEnabled is true, every applicable condition must be satisfied.
+    /// Otherwise, when AllConditionsRequired is false, one satisfied condition is enough. When
+    /// AllConditionsRequired is true, every applicable condition must be satisfied.
     /// </summary>
     private bool IsFormattingApplicable(List<FormatCondition> CondList, int passNumber, string dataString)
     {
@@ -593,10 +593,10 @@ public class XpathExtractorControl : UserControl
                 }
             // This early exit sits inside the loop, so in "any" mode the first satisfied condition
             // ends the scan.
-            if ((hasApplicable) && satisfiedCount > 0 && !_entryEditor.ExportEnabled)
+            if ((hasApplicable) && satisfiedCount > 0 && !_entryEditor.AllConditionsRequired)
                 return true;
         }
-        if (_entryEditor.ExportEnabled && hasApplicable && satisfiedCount == numberOfApplicable) return true;
+        if (_entryEditor.AllConditionsRequired && hasApplicable && satisfiedCount == numberOfApplicable) return true;
         if (hasApplicable) return false;
         return true;
 
@@ -660,12 +660,12 @@ public class XpathExtractorControl : UserControl
             }
 
             var CondList = new List<FormatCondition>();
-            if (!string.IsNullOrEmpty(_entryEditor.SerializedEntries))
+            if (!string.IsNullOrEmpty(_entryEditor.SerializedConditions))
             {
                 // Each condition record has five fields in this order: Pattern, Negation,
                 // Formatter, MatchKind, IgnoreCase. Records with fewer fields are skipped. A
                 // non-numeric field throws, and the whole method stops at the outer catch.
-                var textConds = _entryEditor.SerializedEntries.Split(new[] { Strings.byg }, StringSplitOptions.None);
+                var textConds = _entryEditor.SerializedConditions.Split(new[] { Strings.byg }, StringSplitOptions.None);
                 foreach (string textCond in textConds)
                 {
                     string[] parts = textCond.Split(new[] { Strings.ᝎᙎ }, StringSplitOptions.None);
@@ -686,9 +686,9 @@ public class XpathExtractorControl : UserControl
             // Otherwise only the separator replacement is done.
             var filteredText = (!string.IsNullOrEmpty(txtRegex.Text.Trim()) && !string.IsNullOrEmpty(textData.Trim())) ? ApplyRegexFilter(textData.Trim().Replace(Strings.byj, Environment.NewLine)) : textData.Replace(Strings.byh, Environment.NewLine);
 
-            // Formatting is applied only when the editor holds data. Otherwise the filtered text
+            // Formatting is applied only when it is enabled in the editor. Otherwise the filtered text
             // is shown as it is.
-            if (_entryEditor.HasData && !string.IsNullOrEmpty(filteredText))
+            if (_entryEditor.FormattingEnabled && !string.IsNullOrEmpty(filteredText))
             {
                 var lines = filteredText.Split('\n');
                 string formattedText = "";
@@ -703,128 +703,128 @@ public class XpathExtractorControl : UserControl
                         for (int i = 0; i < 8; i++)
                         {
                             // Removal with a mode other than 0 cuts the line around the first or
-                            // last occurrence of Comment. Mode 0, handled in the else branch,
+                            // last occurrence of RemoveText. Mode 0, handled in the else branch,
                             // deletes every occurrence.
-                            if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && formattedLine.Contains(_entryEditor.Comment) && _entryEditor.ModeIndex != 0)
+                            if (_entryEditor.RemovePreference == i && _entryEditor.RemoveText != "" && formattedLine.Contains(_entryEditor.RemoveText) && _entryEditor.RemoveType != 0)
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, formattedLine))))
                                 {
-                                    if (_entryEditor.ModeIndex == 1)
+                                    if (_entryEditor.RemoveType == 1)
                                     {
                                         // Mode 1 keeps only the text before the first occurrence.
                                         // For example, "abc-def-g" with "-" gives "abc".
-                                        int cutStart = formattedLine.IndexOf(_entryEditor.Comment);
+                                        int cutStart = formattedLine.IndexOf(_entryEditor.RemoveText);
                                         int cutLength = formattedLine.Length - cutStart;
                                         formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
-                                    else if (_entryEditor.ModeIndex == 2)
+                                    else if (_entryEditor.RemoveType == 2)
                                     {
                                         int cutStart = 0;
                                         // Mode 2 removes up to and including the first character
                                         // of the first occurrence. For example, "abc-def-g" with
                                         // "-" gives "def-g".
-                                        int cutLength = formattedLine.IndexOf(_entryEditor.Comment) + 1;
+                                        int cutLength = formattedLine.IndexOf(_entryEditor.RemoveText) + 1;
                                         formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
-                                    else if (_entryEditor.ModeIndex == 3)
+                                    else if (_entryEditor.RemoveType == 3)
                                     {
                                         // Mode 3 keeps only the text before the last occurrence.
                                         // For example, "abc-def-g" with "-" gives "abc-def".
-                                        int cutStart = formattedLine.LastIndexOf(_entryEditor.Comment);
+                                        int cutStart = formattedLine.LastIndexOf(_entryEditor.RemoveText);
                                         int cutLength = formattedLine.Length - cutStart;
                                         formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
-                                    else if (_entryEditor.ModeIndex == 4)
+                                    else if (_entryEditor.RemoveType == 4)
                                     {
                                         int cutStart = 0;
                                         // Mode 4 removes up to and including the first character
                                         // of the last occurrence. For example, "abc-def-g" with
                                         // "-" gives "g".
-                                        int cutLength = formattedLine.LastIndexOf(_entryEditor.Comment) + 1;
+                                        int cutLength = formattedLine.LastIndexOf(_entryEditor.RemoveText) + 1;
                                         formattedLine = formattedLine.Remove(cutStart, cutLength);
                                     }
                                 }
                             }
-                            else if (_entryEditor.PriorityIndex == i && _entryEditor.Comment != "" && formattedLine.Contains(_entryEditor.Comment))
+                            else if (_entryEditor.RemovePreference == i && _entryEditor.RemoveText != "" && formattedLine.Contains(_entryEditor.RemoveText))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 1, formattedLine))))
-                                    formattedLine = formattedLine.Replace(_entryEditor.Comment, "");
+                                    formattedLine = formattedLine.Replace(_entryEditor.RemoveText, "");
                             }
                             // Both markers must be present. The suffix is searched from after the
                             // prefix, or from the prefix start when inclusive, and a line with no
                             // suffix there is left as it is.
-                            if (_entryEditor.SequenceIndex == i && _entryEditor.Prefix != "" && _entryEditor.Suffix != "" && formattedLine.Contains(_entryEditor.Prefix) && formattedLine.Contains(_entryEditor.Suffix))
+                            if (_entryEditor.RemoveBetweenPreference == i && _entryEditor.RemoveBetweenStart != "" && _entryEditor.RemoveBetweenEnd != "" && formattedLine.Contains(_entryEditor.RemoveBetweenStart) && formattedLine.Contains(_entryEditor.RemoveBetweenEnd))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 2, formattedLine))))
                                 {
                                     // Example: "a[xy]b" with "[" and "]" gives "a[]b" when not
-                                    // inclusive, and "ab" when AliasEnabled is set.
-                                    int index0 = formattedLine.IndexOf(_entryEditor.Prefix);
-                                    if (!_entryEditor.AliasEnabled)
-                                        index0 = index0 + _entryEditor.Prefix.Length;
-                                    int index1 = formattedLine.IndexOf(_entryEditor.Suffix, index0);
+                                    // inclusive, and "ab" when RemoveBetweenIncluding is set.
+                                    int index0 = formattedLine.IndexOf(_entryEditor.RemoveBetweenStart);
+                                    if (!_entryEditor.RemoveBetweenIncluding)
+                                        index0 = index0 + _entryEditor.RemoveBetweenStart.Length;
+                                    int index1 = formattedLine.IndexOf(_entryEditor.RemoveBetweenEnd, index0);
                                     if (index1 >= 0)
                                     {
-                                        if (_entryEditor.AliasEnabled)
-                                            index1 = index1 + _entryEditor.Suffix.Length;
+                                        if (_entryEditor.RemoveBetweenIncluding)
+                                            index1 = index1 + _entryEditor.RemoveBetweenEnd.Length;
                                         int length = index1 - index0;
                                         formattedLine = formattedLine.Remove(index0, length);
                                     }
                                 }
                             }
-                            // A plain replace of every RangeStart with RangeEnd. RangeEnd must be
+                            // A plain replace of every ReplaceText with ReplaceWith. ReplaceWith must be
                             // non-empty, so this pass cannot be used to delete text.
-                            if (_entryEditor.GroupIndex == i && _entryEditor.RangeStart != "" && _entryEditor.RangeEnd != "" && formattedLine.Contains(_entryEditor.RangeStart))
+                            if (_entryEditor.ReplacePreference == i && _entryEditor.ReplaceText != "" && _entryEditor.ReplaceWith != "" && formattedLine.Contains(_entryEditor.ReplaceText))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 3, formattedLine))))
-                                    formattedLine = formattedLine.Replace(_entryEditor.RangeStart, _entryEditor.RangeEnd);
+                                    formattedLine = formattedLine.Replace(_entryEditor.ReplaceText, _entryEditor.ReplaceWith);
                             }
-                            if (_entryEditor.RankIndex == i && _entryEditor.Source != "" && _entryEditor.Limit != "" && _entryEditor.Weight != "" && formattedLine.Contains(_entryEditor.Source) && formattedLine.Contains(_entryEditor.Limit))
+                            if (_entryEditor.ReplaceBetweenPreference == i && _entryEditor.ReplaceBetweenStart != "" && _entryEditor.ReplaceBetweenEnd != "" && _entryEditor.ReplaceBetweenWith != "" && formattedLine.Contains(_entryEditor.ReplaceBetweenStart) && formattedLine.Contains(_entryEditor.ReplaceBetweenEnd))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 4, formattedLine))))
                                 {
                                     // Same positions as the remove-between pass, but the span is
-                                    // replaced by Weight. For example, "a[xy]b" with Weight "Z"
-                                    // gives "a[Z]b", or "aZb" when StrictEnabled is set.
-                                    int index0 = formattedLine.IndexOf(_entryEditor.Source);
-                                    if (!_entryEditor.StrictEnabled)
-                                        index0 = index0 + _entryEditor.Source.Length;
-                                    int index1 = formattedLine.IndexOf(_entryEditor.Limit, index0);
+                                    // replaced by ReplaceBetweenWith. For example, "a[xy]b" with "Z"
+                                    // gives "a[Z]b", or "aZb" when ReplaceBetweenIncluding is set.
+                                    int index0 = formattedLine.IndexOf(_entryEditor.ReplaceBetweenStart);
+                                    if (!_entryEditor.ReplaceBetweenIncluding)
+                                        index0 = index0 + _entryEditor.ReplaceBetweenStart.Length;
+                                    int index1 = formattedLine.IndexOf(_entryEditor.ReplaceBetweenEnd, index0);
                                     if (index1 >= 0)
                                     {
-                                        if (_entryEditor.StrictEnabled)
-                                            index1 = index1 + _entryEditor.Limit.Length;
-                                        formattedLine = formattedLine.Substring(0, index0) + _entryEditor.Weight + formattedLine.Substring(index1);
+                                        if (_entryEditor.ReplaceBetweenIncluding)
+                                            index1 = index1 + _entryEditor.ReplaceBetweenEnd.Length;
+                                        formattedLine = formattedLine.Substring(0, index0) + _entryEditor.ReplaceBetweenWith + formattedLine.Substring(index1);
                                     }
                                 }
                             }
-                            // Passes 5 and 6 add Description to the front or Path to the end of
+                            // Passes 5 and 6 add AppendStartText to the front or AppendEndText to the end of
                             // every line that passes the conditions.
-                            if (_entryEditor.TierIndex == i && _entryEditor.Description != "")
+                            if (_entryEditor.AppendStartPreference == i && _entryEditor.AppendStartText != "")
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 5, formattedLine))))
-                                    formattedLine = _entryEditor.Description + formattedLine;
+                                    formattedLine = _entryEditor.AppendStartText + formattedLine;
                             }
-                            if (_entryEditor.GradeIndex == i && _entryEditor.Path != "")
+                            if (_entryEditor.AppendEndPreference == i && _entryEditor.AppendEndText != "")
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 6, formattedLine))))
-                                    formattedLine = formattedLine + _entryEditor.Path;
+                                    formattedLine = formattedLine + _entryEditor.AppendEndText;
                             }
-                            // Inserts Key right after the first occurrence of Note. For example,
-                            // "id:5" with Note "id:" and Key "#" gives "id:#5".
-                            if (_entryEditor.StepIndex == i && _entryEditor.Key != "" && _entryEditor.Note != "" && formattedLine.Contains(_entryEditor.Note))
+                            // Inserts AppendAfterText right after the first occurrence of AppendAfterMatch. For example,
+                            // "id:5" with the match "id:" and the text "#" gives "id:#5".
+                            if (_entryEditor.AppendAfterPreference == i && _entryEditor.AppendAfterText != "" && _entryEditor.AppendAfterMatch != "" && formattedLine.Contains(_entryEditor.AppendAfterMatch))
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 7, formattedLine))))
-                                    formattedLine = formattedLine.Insert(formattedLine.IndexOf(_entryEditor.Note) + _entryEditor.Note.Length, _entryEditor.Key);
+                                    formattedLine = formattedLine.Insert(formattedLine.IndexOf(_entryEditor.AppendAfterMatch) + _entryEditor.AppendAfterMatch.Length, _entryEditor.AppendAfterText);
                             }
 
-                            // Inserts Title at character position Code. Code must be a number,
+                            // Inserts AppendCountText at character position AppendCountPosition, which must be a number,
                             // otherwise the exception ends all formatting through the outer catch;
-                            // a line shorter than Code is left as it is.
-                            if (_entryEditor.PointIndex == i && _entryEditor.Title != "" && _entryEditor.Code != "" && Convert.ToInt32(_entryEditor.Code) <= formattedLine.Length)
+                            // a line shorter than that position is left as it is.
+                            if (_entryEditor.AppendCountPreference == i && _entryEditor.AppendCountText != "" && _entryEditor.AppendCountPosition != "" && Convert.ToInt32(_entryEditor.AppendCountPosition) <= formattedLine.Length)
                             {
                                 if (((CondList.Count < 1) || (IsFormattingApplicable(CondList, 8, formattedLine))))
-                                    formattedLine = formattedLine.Insert(Convert.ToInt32(_entryEditor.Code), _entryEditor.Title);
+                                    formattedLine = formattedLine.Insert(Convert.ToInt32(_entryEditor.AppendCountPosition), _entryEditor.AppendCountText);
                             }
                         }
                         // Each output line ends with a newline, including the last, and blank
@@ -1814,13 +1814,13 @@ public class XpathExtractorControl : UserControl
     }
 
     /// <summary>
-    /// Re-formats the result shown so far only when the dialog is accepted and holds data.
+    /// Re-formats the result shown so far only when the dialog is accepted with formatting enabled.
     /// </summary>
     private void btnFormatting_Click(object sender, EventArgs e)
     {
         if (_entryEditor.ShowDialog() == DialogResult.OK)
         {
-            if (_entryEditor.HasData)
+            if (_entryEditor.FormattingEnabled)
             {
                 if (rtbResult.Text.Trim().Length > 0)
                     FormatResultText(rtbResult.Text.Trim());
@@ -1875,210 +1875,210 @@ public class XpathExtractorControl : UserControl
 
     public bool IsFormattingEnabled()
     {
-        return _entryEditor.HasData;
+        return _entryEditor.FormattingEnabled;
     }
 
     public void SetFormattingEnabled(bool bVal)
     {
-        _entryEditor.HasData = bVal;
+        _entryEditor.FormattingEnabled = bVal;
     }
 
     public int GetRemovePreference()
     {
-        return _entryEditor.PriorityIndex;
+        return _entryEditor.RemovePreference;
     }
 
     public string GetRemoveText()
     {
-        return _entryEditor.Comment;
+        return _entryEditor.RemoveText;
     }
 
     public int GetRemoveType()
     {
-        return _entryEditor.ModeIndex;
+        return _entryEditor.RemoveType;
     }
 
     public void SetRemoveOptions(int nPref, string strRemove, int nRemoveType)
     {
-        _entryEditor.PriorityIndex = nPref;
-        _entryEditor.Comment = strRemove;
-        _entryEditor.ModeIndex = nRemoveType;
+        _entryEditor.RemovePreference = nPref;
+        _entryEditor.RemoveText = strRemove;
+        _entryEditor.RemoveType = nRemoveType;
     }
 
     public int GetBetweenPreference()
     {
-        return _entryEditor.SequenceIndex;
+        return _entryEditor.RemoveBetweenPreference;
     }
 
     public string GetBetweenStart()
     {
-        return _entryEditor.Prefix;
+        return _entryEditor.RemoveBetweenStart;
     }
 
     public string GetBetweenEnd()
     {
-        return _entryEditor.Suffix;
+        return _entryEditor.RemoveBetweenEnd;
     }
 
     public bool IsBetweenIncluding()
     {
-        return _entryEditor.AliasEnabled;
+        return _entryEditor.RemoveBetweenIncluding;
     }
 
     public void SetBetweenOptions(int nPref, string strBoxRemoveBetween, string strBoxRemoveBetweenAnd, bool bBoxBoxRemoveBetweenInluding)
     {
-        _entryEditor.SequenceIndex = nPref;
-        _entryEditor.Prefix = strBoxRemoveBetween;
-        _entryEditor.Suffix = strBoxRemoveBetweenAnd;
-        _entryEditor.AliasEnabled = bBoxBoxRemoveBetweenInluding;
+        _entryEditor.RemoveBetweenPreference = nPref;
+        _entryEditor.RemoveBetweenStart = strBoxRemoveBetween;
+        _entryEditor.RemoveBetweenEnd = strBoxRemoveBetweenAnd;
+        _entryEditor.RemoveBetweenIncluding = bBoxBoxRemoveBetweenInluding;
     }
 
     public int GetReplacePreference()
     {
-        return _entryEditor.GroupIndex;
+        return _entryEditor.ReplacePreference;
     }
 
     public string GetReplaceWith()
     {
-        return _entryEditor.RangeEnd;
+        return _entryEditor.ReplaceWith;
     }
 
     public string GetReplaceText()
     {
-        return _entryEditor.RangeStart;
+        return _entryEditor.ReplaceText;
     }
 
     public void SetReplaceOptions(int nPref, string strBoxRepalce, string strBoxReplaceWith)
     {
-        _entryEditor.GroupIndex = nPref;
-        _entryEditor.RangeStart = strBoxRepalce;
-        _entryEditor.RangeEnd = strBoxReplaceWith;
+        _entryEditor.ReplacePreference = nPref;
+        _entryEditor.ReplaceText = strBoxRepalce;
+        _entryEditor.ReplaceWith = strBoxReplaceWith;
     }
 
     public int GetReplaceBetweenPreference()
     {
-        return _entryEditor.RankIndex;
+        return _entryEditor.ReplaceBetweenPreference;
     }
 
     public string GetReplaceBetweenStart()
     {
-        return _entryEditor.Source;
+        return _entryEditor.ReplaceBetweenStart;
     }
 
     public string GetReplaceBetweenEnd()
     {
-        return _entryEditor.Limit;
+        return _entryEditor.ReplaceBetweenEnd;
     }
 
     public string GetReplaceBetweenWith()
     {
-        return _entryEditor.Weight;
+        return _entryEditor.ReplaceBetweenWith;
     }
 
     public bool IsReplaceBetweenIncluding()
     {
-        return _entryEditor.StrictEnabled;
+        return _entryEditor.ReplaceBetweenIncluding;
     }
 
     public void SetReplaceBetweenOptions(int nPref, string strBoxReplaceBetween, string strBoxReplaceBetweenAnd, string strBoxReplaceBetweenWith, bool bBoxReplaceBetweenIncluding)
     {
-        _entryEditor.RankIndex = nPref;
-        _entryEditor.Source = strBoxReplaceBetween;
-        _entryEditor.Limit = strBoxReplaceBetweenAnd;
-        _entryEditor.Weight = strBoxReplaceBetweenWith;
-        _entryEditor.StrictEnabled = bBoxReplaceBetweenIncluding;
+        _entryEditor.ReplaceBetweenPreference = nPref;
+        _entryEditor.ReplaceBetweenStart = strBoxReplaceBetween;
+        _entryEditor.ReplaceBetweenEnd = strBoxReplaceBetweenAnd;
+        _entryEditor.ReplaceBetweenWith = strBoxReplaceBetweenWith;
+        _entryEditor.ReplaceBetweenIncluding = bBoxReplaceBetweenIncluding;
     }
 
     public int GetAppendStartPreference()
     {
-        return _entryEditor.TierIndex;
+        return _entryEditor.AppendStartPreference;
     }
 
     public string GetAppendStartText()
     {
-        return _entryEditor.Description;
+        return _entryEditor.AppendStartText;
     }
 
     public void SetAppendStart(int nPref, string strBoxAppendAtStart)
     {
-        _entryEditor.TierIndex = nPref;
-        _entryEditor.Description = strBoxAppendAtStart;
+        _entryEditor.AppendStartPreference = nPref;
+        _entryEditor.AppendStartText = strBoxAppendAtStart;
     }
 
     public string GetAppendEndText()
     {
-        return _entryEditor.Path;
+        return _entryEditor.AppendEndText;
     }
 
     public int GetAppendEndPreference()
     {
-        return _entryEditor.GradeIndex;
+        return _entryEditor.AppendEndPreference;
     }
 
     public void SetAppendEnd(int nPref, string strBoxAppendAtEnd)
     {
-        _entryEditor.GradeIndex = nPref;
-        _entryEditor.Path = strBoxAppendAtEnd;
+        _entryEditor.AppendEndPreference = nPref;
+        _entryEditor.AppendEndText = strBoxAppendAtEnd;
     }
 
     public int GetAppendAfterPreference()
     {
-        return _entryEditor.StepIndex;
+        return _entryEditor.AppendAfterPreference;
     }
 
     public string GetAppendAfterText()
     {
-        return _entryEditor.Key;
+        return _entryEditor.AppendAfterText;
     }
 
     public string GetAppendAfterMatch()
     {
-        return _entryEditor.Note;
+        return _entryEditor.AppendAfterMatch;
     }
 
     public void SetAppendAfter(int nPref, string text, string match)
     {
-        _entryEditor.StepIndex = nPref;
-        _entryEditor.Key = text;
-        _entryEditor.Note = match;
+        _entryEditor.AppendAfterPreference = nPref;
+        _entryEditor.AppendAfterText = text;
+        _entryEditor.AppendAfterMatch = match;
     }
 
     public int GetAppendCountPreference()
     {
-        return _entryEditor.PointIndex;
+        return _entryEditor.AppendCountPreference;
     }
 
     public string GetAppendCountText()
     {
-        return _entryEditor.Title;
+        return _entryEditor.AppendCountText;
     }
 
     public string GetAppendCountValue()
     {
-        return _entryEditor.Code;
+        return _entryEditor.AppendCountPosition;
     }
 
     public string GetConditionsRaw()
     {
-        return _entryEditor.SerializedEntries;
+        return _entryEditor.SerializedConditions;
     }
 
     public string GetInclusionLabel()
     {
-        return (_entryEditor.ExportEnabled) ? Strings.ᢄᙎ : Strings.ᢂᙎ;
+        return (_entryEditor.AllConditionsRequired) ? Strings.ᢄᙎ : Strings.ᢂᙎ;
     }
 
     public void SetAppendCount(int nPref, string text, string position)
     {
-        _entryEditor.PointIndex = nPref;
-        _entryEditor.Title = text;
-        _entryEditor.Code = position;
+        _entryEditor.AppendCountPreference = nPref;
+        _entryEditor.AppendCountText = text;
+        _entryEditor.AppendCountPosition = position;
     }
     public void SetConditions(string conditions)
     {
         if (!string.IsNullOrEmpty(conditions))
         {
-            _entryEditor.SerializedEntries = conditions;
+            _entryEditor.SerializedConditions = conditions;
         }
     }
 
@@ -2086,9 +2086,9 @@ public class XpathExtractorControl : UserControl
     {
         if (!string.IsNullOrEmpty(mode))
         {
-            // Empty input leaves the mode unchanged. Any value other than the match turns export
-            // mode off.
-            _entryEditor.ExportEnabled = mode == Strings.ccb;
+            // Empty input leaves the mode unchanged. Any value other than the match turns the
+            // all-conditions mode off.
+            _entryEditor.AllConditionsRequired = mode == Strings.ccb;
         }
     }
 

@@ -57,17 +57,17 @@ public class EditorTests : IDisposable
         Ui.Get<RichTextBox>(model, "rtbResult").Text = "a-b-c";
         Formatting(DialogResult.OK, dialog =>
         {
-            ((CheckBox)Field(dialog, "HasData")).Checked = true;
-            Field(dialog, "Comment").Text = "-";
-            Field(dialog, "ModeIndex").Text = "3";
+            ((CheckBox)Field(dialog, "FormattingEnabled")).Checked = true;
+            Field(dialog, "RemoveText").Text = "-";
+            Field(dialog, "RemoveType").Text = "3";
         });
         Assert.Equal("-", model.GetRemoveText());
         Assert.Equal(3, model.GetRemoveType());
         Assert.Equal("a-b" + Environment.NewLine, Ui.Get<RichTextBox>(model, "rtbResult").Text);
 
         string shown = null;
-        Formatting(DialogResult.Cancel, dialog => Field(dialog, "Comment").Text = "x");
-        Formatting(DialogResult.Cancel, dialog => shown = Field(dialog, "Comment").Text);
+        Formatting(DialogResult.Cancel, dialog => Field(dialog, "RemoveText").Text = "x");
+        Formatting(DialogResult.Cancel, dialog => shown = Field(dialog, "RemoveText").Text);
         Assert.Equal("-", model.GetRemoveText());
         Assert.Equal("-", shown);
     }
