@@ -20,10 +20,9 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            // Throws InvalidCastException if the script gives back null or a value that is not a
-            // boolean.
-            bool res = (bool)response.Result;
-            return res;
+            // Throws NullReferenceException if the script gives back null, and
+            // InvalidCastException if it gives back a value that is not a boolean.
+            return (bool)response.Result;
         }
         else
         {
@@ -46,8 +45,7 @@ public static class FrameScripts
         {
             // A null result stays null here. A result that is not a string throws
             // InvalidCastException.
-            string res = (string)response.Result;
-            return res;
+            return (string)response.Result;
 
         }
         else
@@ -69,8 +67,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            bool res = (bool)response.Result;
-            return res;
+            return (bool)response.Result;
         }
         else
         {
@@ -95,8 +92,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            bool res = (bool)response.Result;
-            return res;
+            return (bool)response.Result;
         }
         else
         {
@@ -116,8 +112,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            bool res = (bool)response.Result;
-            return res;
+            return (bool)response.Result;
         }
         else
         {
@@ -136,8 +131,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            bool res = (bool)response.Result;
-            return res;
+            return (bool)response.Result;
         }
         else
         {
@@ -159,8 +153,7 @@ public static class FrameScripts
         if (response.Success)
         {
             // Throws NullReferenceException if the script gives back undefined or null.
-            string res = response.Result.ToString();
-            return res;
+            return response.Result.ToString();
         }
         else
         {
@@ -184,8 +177,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            bool res = (bool)response.Result;
-            return res;
+            return (bool)response.Result;
 
         }
         else
@@ -205,8 +197,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            string res = (string)response.Result;
-            return res;
+            return (string)response.Result;
         }
         else
         {
@@ -227,8 +218,7 @@ public static class FrameScripts
 
         if (response.Success)
         {
-            string res = response.Result.ToString();
-            return res;
+            return response.Result.ToString();
         }
         else
         {
