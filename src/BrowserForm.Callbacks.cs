@@ -292,33 +292,33 @@ public partial class BrowserForm : Form, IContextMenuHandler
         {
             // The mode number chooses which list receives a new row, and mode 1 additionally
             // brackets an edit of an existing row.
-            int num = Convert.ToInt32(BrowserForm.Instance.dataModel.GetSelectedActionValue());
+            int action = Convert.ToInt32(BrowserForm.Instance.dataModel.GetSelectedActionValue());
             // A new row is added only for the extract action when no row is selected. With a
             // selected row, the fields of that row are overwritten instead.
             if (BrowserForm.Instance.dataModel.GetOkButtonText() == Strings.ExtractAction && this.Owner.selectedItem == null)
             {
-                switch (num)
+                switch ((ExtractionMode)action)
                 {
                     // These modes create rows in the non-extraction list, mode 7 creates next-page
                     // rows, and every other mode creates grid columns. A new mode needs a case
                     // here, or it lands among the grid columns.
-                    case 1:
-                    case 3:
-                    case 5:
-                    case 8:
-                    case 11:
-                    case 12:
-                    case 13:
-                    case 14:
-                    case 15:
-                    case 16:
-                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNonExtractionItems, num);
+                    case ExtractionMode.Parent:
+                    case ExtractionMode.PageNumber:
+                    case ExtractionMode.LinkDetailPage:
+                    case ExtractionMode.ClickDetaiPage:
+                    case ExtractionMode.ClickSearchPage:
+                    case ExtractionMode.DeleteSearchPage:
+                    case ExtractionMode.DeleteDetailPage:
+                    case ExtractionMode.ScrollSearchPage:
+                    case ExtractionMode.ScrollDetailPage:
+                    case ExtractionMode.ClickBack:
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNonExtractionItems, action);
                         return;
-                    case 7:
-                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNextPageItems, num);
+                    case ExtractionMode.NextPage:
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewNextPageItems, action);
                         return;
                     default:
-                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewGridColumns, num);
+                        this.IsHandled = this.Owner.CreateUpdateRule(this.Owner.listViewGridColumns, action);
                         return;
                 }
             }
@@ -329,7 +329,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // In mode 1 the stored selection script runs first, and the data model is opened
                 // for editing with the row's current selection name and path. This must happen
                 // before the row cells below are read back from the data model.
-                if (num == 1)
+                if (action == (int)ExtractionMode.Parent)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.LoadSelectionScript, false);
                     // Cells are found through the column's Index looked up by its key, not by a
@@ -348,7 +348,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.GridKeyColumn].Index].Text = (BrowserForm.Instance.dataModel.IsRegexChecked() ? Strings.GridKeyYes : Strings.GridKeyNo);
                 }
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.RequiredColumn].Index].Text = (BrowserForm.Instance.dataModel.IsContainsChecked() ? Strings.RequiredYes : Strings.RequiredNo);
-                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ModeColumn].Index].Text = this.Owner.GetSelectValueType(num);
+                this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ModeColumn].Index].Text = this.Owner.GetSelectValueType(action);
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.AttributeColumn].Index].Text = BrowserForm.Instance.dataModel.GetMinValue().ToString().Trim();
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.WaitColumn].Index].Text = BrowserForm.Instance.dataModel.GetLimitText().ToString().Trim();
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TrimColumn].Index].Text = (BrowserForm.Instance.dataModel.IsDistinctChecked() ? Strings.TrimYes : Strings.TrimNo);
@@ -402,7 +402,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // The closing half of the mode-1 bracket. The clear script runs, the edit ends
                 // under the new name and trimmed XPath, and the user is told that the row was
                 // updated.
-                if (num == 1)
+                if (action == (int)ExtractionMode.Parent)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.ClearSelectionScript, false);
                     BrowserForm.Instance.dataModel.AddFieldItem(BrowserForm.Instance.dataModel.GetNameText(), BrowserForm.Instance.dataModel.GetXpathText().Trim());
@@ -415,7 +415,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 this.Owner.selectedItem = null;
                 // The data model is shown again only after a mode-1 edit, and only once the row
                 // has been released.
-                if (num == 1)
+                if (action == (int)ExtractionMode.Parent)
                 {
                     this.Owner.dataModel.Show();
                 }

@@ -518,13 +518,13 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // The filter flag is stored only for these actions, such as 1 on the
                 // non-extraction grid, 3, 5, 8 and 11 through 16. Action 7 on the next-page grid
                 // stores the special flag.
-                if ((grid == listViewNonExtractionItems && addAction == 1)
-                    || addAction == 3 || addAction == 5 || addAction == 8
-                    || (addAction >= 11 && addAction <= 16))
+                if ((grid == listViewNonExtractionItems && addAction == (int)ExtractionMode.Parent)
+                    || addAction == (int)ExtractionMode.PageNumber || addAction == (int)ExtractionMode.LinkDetailPage || addAction == (int)ExtractionMode.ClickDetaiPage
+                    || (addAction >= (int)ExtractionMode.ClickSearchPage && addAction <= (int)ExtractionMode.ClickBack))
                 {
                     item.SubItems[grid.Columns[Strings.NewColumnFilter].Index].Text = model.IsFilterChecked() ? Strings.NewFilterYes : Strings.NewFilterNo;
                 }
-                else if (grid == listViewNextPageItems && addAction == 7)
+                else if (grid == listViewNextPageItems && addAction == (int)ExtractionMode.NextPage)
                 {
                     item.SubItems[grid.Columns[Strings.NewColumnSpecial].Index].Text = model.IsSpecialChecked() ? Strings.NewSpecialYes : Strings.NewSpecialNo;
                 }
@@ -534,7 +534,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
                 // Action 1 runs the add scripts and registers the name and XPath as a field before
                 // the form is reset, because the reset clears those values.
-                if (addAction == 1)
+                if (addAction == (int)ExtractionMode.Parent)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.AddRuleScript, false);
                     BrowserForm.Instance.ExecuteScript(Strings.AddRuleFollowUpScript, false);
@@ -544,7 +544,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
                 model.ResetForm();
 
-                if (addAction == 1)
+                if (addAction == (int)ExtractionMode.Parent)
                     dataModel.Show();
             }
             else

@@ -101,8 +101,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     // only to choose a bucket. An unknown action gives an empty string, which throws
                     // FormatException; the outer catch reports it, and no later row is written. Any id other than 1, 3, 5, 7, 8, 11, 12, 13, 14, 15
                     // or 16 also falls to the catch-all bucket.
-                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣞᙄ].Index].Text.Trim()));
-                    if (typeId == 1)
+                    ExtractionMode mode = (ExtractionMode)Convert.ToInt32(GetSelectValueTypeNumber(listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣞᙄ].Index].Text.Trim()));
+                    if (mode == ExtractionMode.Parent)
                     {
                         // Builds a pipe-joined name list for this type. The first name is appended
                         // bare and every later one gets a "|" prefix, so three rows named a, b, c
@@ -115,52 +115,52 @@ public partial class BrowserForm : Form, IContextMenuHandler
                         // It must be set before the writes below.
                         section = Strings.ᣤᙄ;
                     }
-                    else if (typeId == 5)
+                    else if (mode == ExtractionMode.LinkDetailPage)
                     {
                         keysType5 += keysType5 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣨᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣦᙄ].Index].Text.Trim();
                         section = Strings.ᣪᙄ;
                     }
-                    else if (typeId == 11)
+                    else if (mode == ExtractionMode.ClickSearchPage)
                     {
                         keysType11 += keysType11 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣮᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣬᙄ].Index].Text.Trim();
                         section = Strings.ᣰᙄ;
                     }
-                    else if (typeId == 8)
+                    else if (mode == ExtractionMode.ClickDetaiPage)
                     {
                         keysType8 += keysType8 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤂᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᣲᙄ].Index].Text.Trim();
                         section = Strings.ᤄᙄ;
                     }
-                    else if (typeId == 3)
+                    else if (mode == ExtractionMode.PageNumber)
                     {
                         keysType3 += keysType3 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤈᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤆᙄ].Index].Text.Trim();
                         section = Strings.ᤊᙄ;
                     }
-                    else if (typeId == 7)
+                    else if (mode == ExtractionMode.NextPage)
                     {
                         keysType7 += keysType7 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤎᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤘᙄ].Index].Text.Trim();
                         section = Strings.wf;
                     }
-                    else if (typeId == 12)
+                    else if (mode == ExtractionMode.DeleteSearchPage)
                     {
                         keysType12 += keysType12 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤔᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤒᙄ].Index].Text.Trim();
                         section = Strings.ᤖᙄ;
                     }
-                    else if (typeId == 13)
+                    else if (mode == ExtractionMode.DeleteDetailPage)
                     {
                         keysType13 += keysType13 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤚᙄ].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤀᙄ].Index].Text.Trim();
                         section = Strings.ᤙᙄ;
                     }
-                    else if (typeId == 14)
+                    else if (mode == ExtractionMode.ScrollSearchPage)
                     {
                         keysType14 += keysType14 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wj].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.ᤞᙄ].Index].Text.Trim();
                         section = Strings.wl;
                     }
-                    else if (typeId == 15)
+                    else if (mode == ExtractionMode.ScrollDetailPage)
                     {
                         keysType15 += keysType15 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wp].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wn].Index].Text.Trim();
                         section = Strings.wr;
                     }
-                    else if (typeId == 16)
+                    else if (mode == ExtractionMode.ClickBack)
                     {
                         keysType16 += keysType16 == "" ? listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wv].Index].Text.Trim() : "|" + listViewGridColumns.Items[i].SubItems[listViewGridColumns.Columns[Strings.wt].Index].Text.Trim();
                         section = Strings.wx;
@@ -257,59 +257,59 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 {
                     // The same parsing rules apply here: an unknown action throws to the outer
                     // catch.
-                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠨᙅ].Index].Text.Trim()));
+                    ExtractionMode mode = (ExtractionMode)Convert.ToInt32(GetSelectValueTypeNumber(listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠨᙅ].Index].Text.Trim()));
 
-                    if (typeId == 1)
+                    if (mode == ExtractionMode.Parent)
                     {
                         keysType1 += keysType1 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠬᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠪᙅ].Index].Text.Trim();
                         section = Strings.ᠮᙅ;
                     }
-                    else if (typeId == 5)
+                    else if (mode == ExtractionMode.LinkDetailPage)
                     {
                         keysType5 += keysType5 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠲᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᠰᙅ].Index].Text.Trim();
                         section = Strings.ᡂᙅ;
                     }
-                    else if (typeId == 11)
+                    else if (mode == ExtractionMode.ClickSearchPage)
                     {
                         keysType11 += keysType11 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡆᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡄᙅ].Index].Text.Trim();
                         section = Strings.ᡈᙅ;
                     }
-                    else if (typeId == 8)
+                    else if (mode == ExtractionMode.ClickDetaiPage)
                     {
                         keysType8 += keysType8 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡘᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡊᙅ].Index].Text.Trim();
                         section = Strings.ᡎᙅ;
                     }
-                    else if (typeId == 3)
+                    else if (mode == ExtractionMode.PageNumber)
                     {
                         keysType3 += keysType3 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡒᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.abp].Index].Text.Trim();
                         section = Strings.ᡔᙅ;
                     }
-                    else if (typeId == 7)
+                    else if (mode == ExtractionMode.NextPage)
                     {
                         keysType7 += keysType7 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡀᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡖᙅ].Index].Text.Trim();
                         section = Strings.ᡚᙅ;
                     }
-                    else if (typeId == 12)
+                    else if (mode == ExtractionMode.DeleteSearchPage)
                     {
                         keysType12 += keysType12 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡞᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡙᙅ].Index].Text.Trim();
                         section = Strings.ᡠᙅ;
                     }
-                    else if (typeId == 13)
+                    else if (mode == ExtractionMode.DeleteDetailPage)
                     {
                         keysType13 += keysType13 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡤᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡢᙅ].Index].Text.Trim();
                         section = Strings.ᡦᙅ;
                     }
-                    else if (typeId == 14)
+                    else if (mode == ExtractionMode.ScrollSearchPage)
                     {
                         keysType14 += keysType14 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡪᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡨᙅ].Index].Text.Trim();
                         section = Strings.ᡬᙅ;
                     }
-                    else if (typeId == 15)
+                    else if (mode == ExtractionMode.ScrollDetailPage)
                     {
                         keysType15 += keysType15 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡰᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᡮᙅ].Index].Text.Trim();
                         section = Strings.ᡲᙅ;
                     }
-                    else if (typeId == 16)
+                    else if (mode == ExtractionMode.ClickBack)
                     {
                         keysType16 += keysType16 == "" ? listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢄᙅ].Index].Text.Trim() : "|" + listViewNonExtractionItems.Items[j].SubItems[listViewNonExtractionItems.Columns[Strings.ᢂᙅ].Index].Text.Trim();
                         section = Strings.abr;
@@ -404,53 +404,53 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 // Rows with an empty key column are skipped before the type lookup.
                 if (listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.គᙆ].Index].Text.Trim() != "")
                 {
-                    int typeId = Convert.ToInt32(GetSelectValueTypeNumber(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ងᙆ].Index].Text.Trim()));
-                    if (typeId == 1)
+                    ExtractionMode mode = (ExtractionMode)Convert.ToInt32(GetSelectValueTypeNumber(listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ងᙆ].Index].Text.Trim()));
+                    if (mode == ExtractionMode.Parent)
                     {
                         keysType1 += keysType1 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឈᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឆᙆ].Index].Text.Trim();
                         section = Strings.ដᙆ;
                     }
-                    else if (typeId == 5)
+                    else if (mode == ExtractionMode.LinkDetailPage)
                     {
                         keysType5 += keysType5 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ណᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.មᙆ].Index].Text.Trim();
                         section = Strings.ael;
                     }
-                    else if (typeId == 11)
+                    else if (mode == ExtractionMode.ClickSearchPage)
                     {
                         keysType11 += keysType11 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.បᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ធᙆ].Index].Text.Trim();
                         section = Strings.ពᙆ;
                     }
-                    else if (typeId == 8)
+                    else if (mode == ExtractionMode.ClickDetaiPage)
                     {
                         keysType8 += keysType8 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.រᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.កᙆ].Index].Text.Trim();
                         section = Strings.យᙆ;
                     }
-                    else if (typeId == 7)
+                    else if (mode == ExtractionMode.NextPage)
                     {
                         keysType7 += keysType7 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ហᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឞᙆ].Index].Text.Trim();
                         section = Strings.អᙆ;
                     }
-                    else if (typeId == 12)
+                    else if (mode == ExtractionMode.DeleteSearchPage)
                     {
                         keysType12 += keysType12 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឦᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឤᙆ].Index].Text.Trim();
                         section = Strings.ឨᙆ;
                     }
-                    else if (typeId == 13)
+                    else if (mode == ExtractionMode.DeleteDetailPage)
                     {
                         keysType13 += keysType13 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឬᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឪᙆ].Index].Text.Trim();
                         section = Strings.ឮᙆ;
                     }
-                    else if (typeId == 14)
+                    else if (mode == ExtractionMode.ScrollSearchPage)
                     {
                         keysType14 += keysType14 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឲᙆ].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.ឰᙆ].Index].Text.Trim();
                         section = Strings.aeo;
                     }
-                    else if (typeId == 15)
+                    else if (mode == ExtractionMode.ScrollDetailPage)
                     {
                         keysType15 += keysType15 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.aes].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.aeq].Index].Text.Trim();
                         section = Strings.aeu;
                     }
-                    else if (typeId == 16)
+                    else if (mode == ExtractionMode.ClickBack)
                     {
                         keysType16 += keysType16 == "" ? listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.aey].Index].Text.Trim() : "|" + listViewNextPageItems.Items[k].SubItems[listViewNextPageItems.Columns[Strings.aew].Index].Text.Trim();
                         section = Strings.afa;
