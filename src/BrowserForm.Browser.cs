@@ -81,7 +81,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     /// </summary>
     private void OnPageSizeDropDownClosed(object sender, EventArgs e)
     {
-        _ = browser.GetMainFrame().SetPageSize(actionCombo.SelectedIndex);
+        _ = browser.GetMainFrame().SetPageSize(pageSizeCombo.SelectedIndex);
     }
 
     /// <summary>
@@ -139,7 +139,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private void LayoutControls()
     {
         int top = headerPanel.Bottom;
-        int height = Math.Max(0, (applyButton.Top - top) / 3);
+        int height = Math.Max(0, (saveButton.Top - top) / 3);
         foreach (Panel panel in new[] { gridColumnsPanel, middlePanel, bottomPanel })
         {
             panel.SetBounds(panel.Left, top, panel.Width, height);

@@ -468,7 +468,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         internal void SetBackEnabled()
         {
-            Owner.startButton.Enabled = IsEnabled;
+            Owner.backButton.Enabled = IsEnabled;
         }
     }
 
@@ -480,7 +480,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
 
         internal void SetForwardEnabled()
         {
-            Owner.stopButton.Enabled = IsEnabled;
+            Owner.forwardButton.Enabled = IsEnabled;
         }
     }
 

@@ -41,8 +41,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private Label statusLabel;
     private Label countLabel;
     private ToolStrip toolStrip;
-    private ToolStripButton startButton;
-    private ToolStripButton stopButton;
+    private ToolStripButton backButton;
+    private ToolStripButton forwardButton;
     private ToolStripTextBox addressBox;
     private ToolStripButton goButton;
     private GroupBox NextPageGroup;
@@ -53,14 +53,14 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private Panel gridColumnsPanel;
     private Panel headerPanel;
     private GroupBox ResultsGroup;
-    private Button addButton;
-    private Button applyButton;
+    private Button exitButton;
+    private Button saveButton;
     private TextBox pathBox;
     private Label pathLabel;
     private TextBox fileNameTextBox;
     private Label nameLabel;
     private CheckBox autoRefreshCheck;
-    private Button applyButton2;
+    private Button openOutputButton;
     /// <summary>
     /// These three lists are public so other classes can change their items directly. Any such
     /// change must run on the UI thread, since WinForms controls are not thread-safe.
@@ -73,7 +73,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private Label delayLabel;
     private CheckBox retryCheck;
     private CheckBox cookiesCheck;
-    private ToolStripButton exportButton;
+    private ToolStripButton consoleButton;
     private ToolStripSeparator firstSeparator;
     private ToolStripButton toggleButton;
     private ToolStripSeparator secondSeparator;
@@ -81,7 +81,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     private CheckBox cacheCheck;
     private ComboBox actionComboBox;
     private ComboBox localeCombo;
-    private ToolStripComboBox actionCombo;
-    private ToolStripButton clearButton;
+    private ToolStripComboBox pageSizeCombo;
+    private ToolStripButton reloadButton;
     private ToolStripSeparator fourthSeparator;
 }

@@ -303,8 +303,8 @@ using Properties = RentaLia.Properties;
                 // Fills the combo with the values 0 to 9. Index 1, which is "1", is the default,
                 // so SelectedIndex matches the number shown.
                 for (int i = 0; i < 10; ++i)
-                    actionCombo.Items.Add(i.ToString());
-                actionCombo.SelectedIndex = 1;
+                    pageSizeCombo.Items.Add(i.ToString());
+                pageSizeCombo.SelectedIndex = 1;
 
                 // The first entry is added and selected before the second built-in entry and the
                 // entries from the file are appended. Because of this order, the default is always

@@ -44,19 +44,19 @@ public class BrowserTests : IDisposable
         Ui.Call(form, "OnAddressKeyDown", Item("addressBox"), new KeyEventArgs(Keys.Enter));
         Assert.Equal(first, Item("addressBox").Text);
         Assert.Equal("First & one", form.Text);
-        Assert.False(Item("startButton").Enabled);
+        Assert.False(Item("backButton").Enabled);
 
         Item("addressBox").Text = second;
         ((ToolStripButton)Item("goButton")).PerformClick();
         Assert.Equal("Second", form.Text);
-        Assert.True(Item("startButton").Enabled);
-        Assert.False(Item("stopButton").Enabled);
+        Assert.True(Item("backButton").Enabled);
+        Assert.False(Item("forwardButton").Enabled);
 
-        ((ToolStripButton)Item("startButton")).PerformClick();
+        ((ToolStripButton)Item("backButton")).PerformClick();
         Assert.Equal(first, Item("addressBox").Text);
         Assert.Equal("First & one", form.Text);
-        Assert.False(Item("startButton").Enabled);
-        Assert.True(Item("stopButton").Enabled);
+        Assert.False(Item("backButton").Enabled);
+        Assert.True(Item("forwardButton").Enabled);
         Assert.True(Item("goButton").Enabled);
     }
 
@@ -68,7 +68,7 @@ public class BrowserTests : IDisposable
         ((ToolStripButton)Item("goButton")).PerformClick();
         Assert.Equal(File.ReadAllText(first), Ui.Get<string>(form, "pageSource"));
         File.AppendAllText(first, "changed");
-        ((ToolStripButton)Item("clearButton")).PerformClick();
+        ((ToolStripButton)Item("reloadButton")).PerformClick();
         Assert.EndsWith("changed", Ui.Get<string>(form, "pageSource"));
 
         Item("addressBox").Text = Path.Combine(folder, "missing.html");
@@ -101,12 +101,12 @@ public class BrowserTests : IDisposable
     {
         using (var answers = Ui.Answer(DialogResult.No))
         {
-            Ui.Get<Button>(form, "addButton").PerformClick();
+            Ui.Get<Button>(form, "exitButton").PerformClick();
             Assert.Contains(Strings.ᙤᙇ, answers.Texts.Single());
         }
         Assert.True(form.Visible);
         using (Ui.Answer(DialogResult.Yes))
-            Ui.Get<Button>(form, "addButton").PerformClick();
+            Ui.Get<Button>(form, "exitButton").PerformClick();
         Assert.False(form.Visible);
     }
 
@@ -152,7 +152,7 @@ public class BrowserTests : IDisposable
         string output = ExtractionEngine.ResolvePath(name + Strings.ᙖᙇ);
         using (var answers = Ui.Answer(DialogResult.OK))
         {
-            Ui.Get<Button>(form, "applyButton2").PerformClick();
+            Ui.Get<Button>(form, "openOutputButton").PerformClick();
             Assert.Contains(Strings.ᙞᙇ, answers.Texts.Single());
         }
         File.WriteAllText(output, "");
@@ -162,7 +162,7 @@ public class BrowserTests : IDisposable
             // is tried and its failure shown.
             using (var answers = Ui.Answer(DialogResult.OK))
             {
-                Ui.Get<Button>(form, "applyButton2").PerformClick();
+                Ui.Get<Button>(form, "openOutputButton").PerformClick();
                 Assert.StartsWith(Strings.ᙠᙇ, answers.Texts.Single());
             }
         }

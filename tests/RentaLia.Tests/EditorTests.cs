@@ -22,7 +22,7 @@ public class EditorTests : IDisposable
     /// </summary>
     private static XpathExtractorControl Show(BrowserForm window)
     {
-        ((ToolStripButton)Ui.Get<ToolStripItem>(window, "exportButton")).PerformClick();
+        ((ToolStripButton)Ui.Get<ToolStripItem>(window, "consoleButton")).PerformClick();
         return Editor.Of(window);
     }
 

@@ -51,7 +51,7 @@ public class ProjectTests : IDisposable
     private void Save(params DialogResult[] answers)
     {
         using (Ui.Answer(answers))
-            Ui.Get<Button>(form, "applyButton").PerformClick();
+            Ui.Get<Button>(form, "saveButton").PerformClick();
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ public class ProjectTests : IDisposable
         Ui.Get<TextBox>(form, "fileNameTextBox").Text = "  ";
         using (var answers = Ui.Answer(DialogResult.OK))
         {
-            Ui.Get<Button>(form, "applyButton").PerformClick();
+            Ui.Get<Button>(form, "saveButton").PerformClick();
             Assert.Contains(Strings.ᡬᙄ, answers.Texts.Single());
         }
         Assert.True(Ui.Get<TextBox>(form, "fileNameTextBox").Focused);
@@ -159,7 +159,7 @@ public class ProjectTests : IDisposable
         Ui.Get<TextBox>(form, "pathBox").Text = "/data/second";
         using (var answers = Ui.Answer(DialogResult.No))
         {
-            Ui.Get<Button>(form, "applyButton").PerformClick();
+            Ui.Get<Button>(form, "saveButton").PerformClick();
             Assert.Contains(Strings.ᢈᙄ, answers.Texts.Single());
         }
         Assert.Equal(first, File.ReadAllBytes(DataFile));

@@ -192,7 +192,7 @@ public class RuleTests : IDisposable
     [Fact]
     public void TheEditorPanelShowsDragsAndCloses()
     {
-        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "exportButton")).PerformClick();
+        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "consoleButton")).PerformClick();
         Assert.True(model.Visible);
         var start = model.Location;
         var title = Ui.Get<Panel>(model, "pnlTitle");
@@ -207,7 +207,7 @@ public class RuleTests : IDisposable
     [Fact]
     public void OkHidesTheEditorWhileThePageIsInEditMode()
     {
-        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "exportButton")).PerformClick();
+        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "consoleButton")).PerformClick();
         Editor.Fill(model, "text", 2);
         Ui.Get<Button>(model, "btnOk").PerformClick();
         Assert.True(model.Visible);
@@ -249,7 +249,7 @@ public class RuleTests : IDisposable
     public void TheSearchTextActionShowsTheAddressAndTheTestButtonFormatsWhatThePageGives()
     {
         Ui.Get<ToolStripItem>(form, "addressBox").Text = "http://127.0.0.1/page";
-        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "exportButton")).PerformClick();
+        ((ToolStripButton)Ui.Get<ToolStripItem>(form, "consoleButton")).PerformClick();
         model.SelectActionByValue(17);
         var result = Ui.Get<RichTextBox>(model, "rtbResult");
         Assert.Equal("http://127.0.0.1/page", result.Text);
