@@ -184,8 +184,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
         }
 
         /// <summary>
-        /// Each setter below calls Invalidate right after storing the text, so the data model
-        /// redraws with the new value. Dropping that call leaves the old text on screen.
+        /// Each setter below calls Invalidate on the data model right after storing the text.
         /// </summary>
         internal void SetTextAndRefresh()
         {
@@ -326,9 +325,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
             // keeps its earlier value.
             if (this.Owner.selectedItem != null)
             {
-                // In mode 1 the stored selection script runs first, and the data model is opened
-                // for editing with the row's current selection name and path. This must happen
-                // before the row cells below are read back from the data model.
+                // In mode 1 the stored selection script runs first, and the row's field item (its
+                // current selection name and path) is removed from the editor. This must happen
+                // before the row cells below are overwritten.
                 if (action == (int)ExtractionMode.Parent)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.LoadSelectionScript, false);
@@ -399,9 +398,9 @@ public partial class BrowserForm : Form, IContextMenuHandler
                 }
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.TagColumn].Index].Text = BrowserForm.Instance.dataModel.GetConditionsRaw();
                 this.Owner.selectedItem.SubItems[this.Owner.selectedItem.ListView.Columns[Strings.ElementIdColumn].Index].Text = BrowserForm.Instance.dataModel.GetInclusionLabel();
-                // The closing half of the mode-1 bracket. The clear script runs, the edit ends
-                // under the new name and trimmed XPath, and the user is told that the row was
-                // updated.
+                // The closing half of the mode-1 bracket. The clear script runs, the field item is
+                // added again under the new name and trimmed XPath, and the user is told that the
+                // row was updated.
                 if (action == (int)ExtractionMode.Parent)
                 {
                     BrowserForm.Instance.ExecuteScript(Strings.ClearSelectionScript, false);

@@ -25,8 +25,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
     public ExtractionEngine _parent;
     private ListViewItem selectedItem;
     /// <summary>
-    /// Work on this thread must not touch the controls directly; it has to marshal back through
-    /// Invoke.
+    /// Never started: the constructor only sets it to null.
     /// </summary>
     private Thread injectThread;
     private Rectangle LeftHandleRect;

@@ -442,8 +442,8 @@ public partial class BrowserForm : Form, IContextMenuHandler
             }
             else
             {
-                // The blank branch still has to write each of these columns explicitly, since the
-                // row was created with empty subitems and other columns follow.
+                // Every cell of the new row is already empty, so writing these again changes
+                // nothing.
                 string[] emptyColumns =
                 {
                     Strings.ᡊᙇ, Strings.ᡘᙇ, Strings.ᡎᙇ, Strings.anh, Strings.ᡒᙇ, Strings.ᡔᙇ, Strings.ᡖᙇ, Strings.ᡀᙇ, Strings.ᡚᙇ, Strings.ᡙᙇ,

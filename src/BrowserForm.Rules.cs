@@ -234,7 +234,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
             ListView grid = (ListView)contextMenu.SourceControl;
             foreach (ListViewItem itm in grid.SelectedItems)
             {
-                // check if parent is available
+                // A value-setter rule that another rule names as its parent can't be removed.
                 if (itm.SubItems[grid.Columns[Strings.RemoveColumnRuleType].Index].Text == Strings.RuleTypeValueSetter
                     && IsParentRule(itm.SubItems[grid.Columns[Strings.RemoveColumnRuleName].Index].Text))
                 {
@@ -242,7 +242,7 @@ public partial class BrowserForm : Form, IContextMenuHandler
                     return;
                 }
 
-                // conform if rule needs to be deleted
+                // Confirm before deleting the rule.
                 if (MessageBox.Show(Strings.DeleteRuleConfirm, Strings.DeleteRuleConfirmTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // Once the rule row is gone, a rule of extracted field type also has its field

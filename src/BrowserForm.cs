@@ -128,7 +128,7 @@ using Properties = RentaLia.Properties;
                     column1, column2, column3, column4, column5, column6, column7, column8, column9, column10, column11, column12, column13, column14, column15, column16, column17, column20, column21, column22, column23, column24, column25, column26, column27, column28, column29, column30, column31, column32, column33, column34, column35, column36, column37, column38, column39, column40, column41, column42, column43, column44, column45, column46, column47, column18, column19
                 });
 
-                # region Import list view columns
+                # region List view display settings
 
                 listViewGridColumns.Scrollable = true;
                 listViewGridColumns.View = View.Details;
@@ -196,14 +196,14 @@ using Properties = RentaLia.Properties;
                 column47 = new ColumnHeader {Text = Strings.mc, Width = 100, Name = Strings.ᝎᙃ};
                 column17 = new ColumnHeader {Text = Strings.md, Width = 100, Name = Strings.mf };
 
-                // Here column17 follows column16 and comes before column20. Columns 18 and 19 come
-                // last again, so sub-item indexes in this list differ from those in the grid list.
+                // As in the grid list, column17 follows column16 and comes before column20, and
+                // columns 18 and 19 come last.
                 listViewNonExtractionItems.Columns.AddRange(new[]
                 {
                     column1, column2, column3, column4, column6, column7, column8, column9, column10, column11, column12, column13, column14, column15, column16, column17, column20, column21, column22, column23, column24, column25, column26, column27, column28, column29, column30, column31, column32, column33, column34, column35, column36, column37, column38, column39, column40, column41, column42, column43, column44, column45, column48, column46, column47, column18, column19
                 });
 
-                # region Import list view columns
+                # region List view display settings
 
                 listViewNonExtractionItems.Scrollable = true;
                 listViewNonExtractionItems.View = View.Details;
@@ -269,7 +269,7 @@ using Properties = RentaLia.Properties;
                 listViewNextPageItems.Columns.AddRange(new[]
                     {column1, column2, column3, column4, column6, column7, column8, column9, column10, column11, column12, column13, column14, column15, column16, column17, column49, column20, column21, column22, column23, column24, column25, column26, column27, column28, column29, column30, column31, column32, column33, column34, column35, column36, column37, column38, column39, column40, column41, column42, column43, column44, column45, column46, column47, column18, column19});
 
-                # region Import list view columns
+                # region List view display settings
 
                 listViewNextPageItems.Scrollable = true;
                 listViewNextPageItems.View = View.Details;
@@ -407,7 +407,7 @@ using Properties = RentaLia.Properties;
 
         private void OnMoveDownClicked(object sender, EventArgs e)
         {
-            // A direction of 1 goes with the "last" menu entry.
+            // A direction of 1 moves the selected rows down one place.
             MoveUpDownFromGrid((ListView) contextMenu.SourceControl, 1);
         }
     }

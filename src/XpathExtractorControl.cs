@@ -842,8 +842,8 @@ public class XpathExtractorControl : UserControl
     }
 
     /// <summary>
-    /// Shows at most 10000 characters. The cut is taken after separator replacement, so it can
-    /// split a line. Input up to 10005 characters is shown in full.
+    /// Input longer than 10005 characters is cut to its first 10000 characters, followed by a
+    /// notice line. The cut is taken after separator replacement, so it can split a line.
     /// </summary>
     public void ShowHtmlSource(string html)
     {
@@ -1743,7 +1743,7 @@ public class XpathExtractorControl : UserControl
     }
 
     /// <summary>
-    /// Handles mouse moving for allowing drag on extra transparent caption bar
+    /// Starts a drag on a left-button press on the caption bar or one of the panels it is wired to.
     /// </summary>
     private void Caption_MouseDown(object sender, MouseEventArgs e)
     {

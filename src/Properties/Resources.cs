@@ -4,7 +4,7 @@ namespace RentaLia.Properties
 {
     /// <summary>
     /// The program's images. The art is not part of this source, so each one is a blank, transparent
-    /// placeholder of the size the controls show it at.
+    /// 32 x 32 placeholder.
     /// </summary>
     internal static class Resources
     {

@@ -62,7 +62,7 @@ internal static class Ui
 
     /// <summary>
     /// Answers the next dialogs, in order, by pressing the button of each result; returns the
-    /// texts they showed. Call Done on it after the action to stop answering.
+    /// texts they showed. Dispose it after the action to stop answering.
     /// </summary>
     public static Answers Answer(params DialogResult[] results)
     {
