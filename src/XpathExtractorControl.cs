@@ -1925,12 +1925,12 @@ public class XpathExtractorControl : UserControl
         return _entryEditor.RemoveBetweenIncluding;
     }
 
-    public void SetBetweenOptions(int nPref, string strBoxRemoveBetween, string strBoxRemoveBetweenAnd, bool bBoxBoxRemoveBetweenInluding)
+    public void SetBetweenOptions(int nPref, string strBoxRemoveBetween, string strBoxRemoveBetweenAnd, bool bBoxRemoveBetweenIncluding)
     {
         _entryEditor.RemoveBetweenPreference = nPref;
         _entryEditor.RemoveBetweenStart = strBoxRemoveBetween;
         _entryEditor.RemoveBetweenEnd = strBoxRemoveBetweenAnd;
-        _entryEditor.RemoveBetweenIncluding = bBoxBoxRemoveBetweenInluding;
+        _entryEditor.RemoveBetweenIncluding = bBoxRemoveBetweenIncluding;
     }
 
     public int GetReplacePreference()
@@ -1948,10 +1948,10 @@ public class XpathExtractorControl : UserControl
         return _entryEditor.ReplaceText;
     }
 
-    public void SetReplaceOptions(int nPref, string strBoxRepalce, string strBoxReplaceWith)
+    public void SetReplaceOptions(int nPref, string strBoxReplace, string strBoxReplaceWith)
     {
         _entryEditor.ReplacePreference = nPref;
-        _entryEditor.ReplaceText = strBoxRepalce;
+        _entryEditor.ReplaceText = strBoxReplace;
         _entryEditor.ReplaceWith = strBoxReplaceWith;
     }
 
